@@ -9,19 +9,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.WinData;
-using PRILARIX.RK.Presentation;
+using static PRILARIX.RK.Data.WinData;
 using TXTextControl;
 using static PRILARIX.RK.Data.AppConfig;
 using static PRILARIX.RK.Data.ApplicationData;
-using static PRILARIX.RK.Data.RKFuncs;
 using static PRILARIX.RK.Data.rkData;
-using static Context.RunContext;
-using static OBJ;
-using rkDokData;
-using static PRILARIX.RK.Presentation.TreeViewFuncs;
-using static PRILARIX.RK.DokGen;
-using static PRILARIX.RK.NoteGen;
+using static PRILARIX.RK.Context.RunContext;
+using static PRILARIX.RK.OBJ;
 
 namespace PRILARIX.RK
 {

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.IO;
 
 
-using Context;
+using PRILARIX.RK.Context;
 
 using PRILARIX.RK.Data;
 

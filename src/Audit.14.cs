@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Diagnostics;
 using WK = PRILARIX.RK.Data.rkData;
 using AC = PRILARIX.RK.Data.AppConfig;
-using CT = Context.RunContext;
+using CT = PRILARIX.RK.Context.RunContext;
 using System.IO;
 using System.Text;
 using System.Linq;

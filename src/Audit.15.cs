@@ -10,9 +10,8 @@ using System.Windows.Forms;
 using PRILARIX.RK.Verwaltung;
 using PRILARIX.RK.Util;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.rkData;
-using PRILARIX.RK.Data.AppConfig;
-using PRILARIX.RK.Reports;
+using static PRILARIX.RK.Data.rkData;
+using static PRILARIX.RK.Data.AppConfig;
 using PRILARIX.RK.Context;
 
 

@@ -1,4 +1,4 @@
-using Context;
+using PRILARIX.RK.Context;
 using PRILARIX.RK.Data;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Context;
+using PRILARIX.RK.Context;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.AppConfig;
+using static PRILARIX.RK.Data.AppConfig;
 
 namespace PRILARIX.RK {
 

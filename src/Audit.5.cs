@@ -7,9 +7,9 @@ using TXTextControl;
 using TXTextControl.RapidSpell;
 
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.AppConfig;
+using static PRILARIX.RK.Data.AppConfig;
 using static PRILARIX.RK.Data.rkData;
-using Context;
+using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK
 {

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 
 
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Func;
-using PRILARIX.RK.Genutils;
 #endregion Using directives
 
 namespace  PRILARIX.RK

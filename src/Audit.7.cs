@@ -6,10 +6,8 @@ namespace PRILARIX.RK
     using System.Windows.Forms;
     using Context;
     using PRILARIX.RK.Data;
-    using PRILARIX.RK.Data.AppConfig;
-    using PRILARIX.RK.Data.rkData;
-    using PRILARIX.RK.Eing;
-    using PRILARIX.RK.SubFormen;
+    using static PRILARIX.RK.Data.AppConfig;
+    using static PRILARIX.RK.Data.rkData;
     using TXTextControl;
 
     public partial class Audit : Form

@@ -6,9 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.rkData;
-using PRILARIX.RK.Data.AppConfig;
-using Context;
+using static PRILARIX.RK.Data.rkData;
+using static PRILARIX.RK.Data.AppConfig;
+using PRILARIX.RK.Context;
 
 
 

@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Context;
+using PRILARIX.RK.Context;
 using TXTextControl;
 
 using PRILARIX.RK.Data;

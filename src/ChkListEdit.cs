@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using PRILARIX.RK.Context;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.WinData;
 using PRILARIX.RK.Data;
 
 namespace PRILARIX.RK

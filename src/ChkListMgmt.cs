@@ -9,9 +9,9 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.ApplicationData;
-using PRILARIX.RK.Data.AppConfig;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.ApplicationData;
+using static PRILARIX.RK.Data.AppConfig;
+using static PRILARIX.RK.Data.WinData;
 using PRILARIX.RK.Verwaltung;
 
 

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.WinData;
 using static PRILARIX.RK.Data.AppConfig;
 
 namespace PRILARIX.RK

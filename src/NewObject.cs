@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using PRILARIX.RK;
 using PRILARIX.RK.Data;
-using Context;
+using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK
 {

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Admin;
-using PRILARIX.RK.Data.ApplicationData;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.ApplicationData;
+using static PRILARIX.RK.Data.WinData;
 
 namespace PRILARIX.RK
 {

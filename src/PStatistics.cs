@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Context;
+using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using PRILARIX.RK.Context;
 using PRILARIX.RK.Data;
 using TXTextControl;
-using PRILARIX.RK.UControls;
-using PRILARIX.UControls;
 
 namespace PRILARIX.RK
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Context;
-using PRILARIX.RKL.Arith;
+using PRILARIX.RK.Context;
 using PRILARIX.RK;
 
 namespace PRILARIX.RK

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using AppConfig = PRILARIX.RK.Data.AppConfig;
 using AppEntry = PRILARIX.RK.Data.AppEntry;
 using ApplicationData = PRILARIX.RK.Data.ApplicationData;
-using MDIData = PRILARIX.RK.Data.WinData.MDIData;
+using static PRILARIX.RK.Data.WinData;
 using ProgSet = PRILARIX.RK.Data.ProgSet;
-using ProgSets = PRILARIX.RK.Data.ProgSetList.ProgSets;
+using static PRILARIX.RK.Data.ProgSetList;
 using RunContext = PRILARIX.RK.Context.RunContext;
 
 namespace PRILARIX.RK

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PRILARIX.RK.Data.AppConfig;
+using static PRILARIX.RK.Data.AppConfig;
 using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK

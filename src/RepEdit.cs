@@ -5,8 +5,8 @@ using System.IO;
 using System.ComponentModel;
 using PRILARIX.RK.Data;
 using static PRILARIX.RK.Data.AppConfig;
-using PRILARIX.RK.Data.rkData;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.rkData;
+using static PRILARIX.RK.Data.WinData;
 using PRILARIX.RK.Verwaltung;
 
 namespace PRILARIX.RK

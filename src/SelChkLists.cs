@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using PRILARIX;
 using PRILARIX.RK;
 using PRILARIX.RK.Data;
-using Context;
-using PRILARIX.RK.Data.WinData;
+using PRILARIX.RK.Context;
+using static PRILARIX.RK.Data.WinData;
 
 namespace PRILARIX.RK
 {

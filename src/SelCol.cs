@@ -1,5 +1,5 @@
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.WinData;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using PRILARIX.RK.Import;
 
 namespace PRILARIX.RK.Data
 {

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 
-using Context;
-using AppConfig;
+using PRILARIX.RK.Context;
+using static PRILARIX.RK.Data.AppConfig;
 
 namespace PRILARIX.RK.Data
 {

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
 
-using PRILARIX.RK.AppConfig;
+using static PRILARIX.RK.Data.AppConfig;
 using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK.Data

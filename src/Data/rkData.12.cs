@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using AppConfig;
-using Context;
+using static PRILARIX.RK.Data.AppConfig;
+using PRILARIX.RK.Context;
 using PRILARIX.RK;
 
 namespace PRILARIX.RK.Data {

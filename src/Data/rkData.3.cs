@@ -8,46 +8,8 @@ namespace PRILARIX.RK.Data
     using System.Text;
     using System.Windows.Forms;
 
-    internal class rkData
+    internal partial class rkData
     {
-        public List<CheckSumColumn> CheckSumColumnList;
-
-        public int[] rkObjAnz { get; set; }
-
-        public rkObj[][] rkObjList { get; set; }
-
-        public PrüfProjekt[] ppList { get; set; }
-
-        public int CurrentPP { get; set; }
-
-        public int[] ChkListDisplayObj { get; set; }
-
-        public int ChkTopicAnz { get; set; }
-
-        public string[] ChkTopicList { get; set; }
-
-        public string ChkTopicState { get; set; }
-
-        public string[] ChkSubTopicList { get; set; }
-
-        public string[] ChkSubTopicState { get; set; }
-
-        public int ChkAttribAnz { get; set; }
-
-        public string[] ChkAttribList { get; set; }
-
-        public int ChkItemAnz { get; set; }
-
-        public CheckListItem[] ChkItemList { get; set; }
-
-        public List<CheckListAttribute> ChkDefaultAttribList { get; set; }
-
-        public int ChkFilterAnz;
-
-        public CheckListFilter[] ChkFilterList;
-
-        public List<string>[] ChkUsedAttribValuesList;
-
         /// <summary>
         /// Reads all *.chk files under the project's ImportDaten folder in two passes. The first
         /// pass counts topics and items and collects attribute names so the arrays can be sized.

@@ -2,8 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using PRILARIX.RK.Context;
-using PRILARIX.RK.Config;
-using PRILARIX.RK.ApplicationData;
+using static PRILARIX.RK.Data.ApplicationData;
 
 namespace PRILARIX.RK.Data
 {

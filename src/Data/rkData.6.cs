@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using PRILARIX.Util;
-using Context;
+using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK.Data
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using PRILARIX.RK.Report;
 
 namespace PRILARIX.RK.Data
 {

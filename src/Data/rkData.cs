@@ -281,13 +281,11 @@ namespace PRILARIX.RK.Data
         public int IRBVarAnz { get; set; }
         public IRBVar[] ChkVarList { get; set; }
         public int ChkVarAnz { get; set; }
-        private static rkData _rkdata;
         public static rkData rkDaten
         {
             get
             {
-                // Returns whatever _rkdata holds. No code here assigns it, so it can be null until
-                // it is set elsewhere.
+                // Returns the instance that _rkdata (rkData.12.cs) holds.
                 return _rkdata;
             }
         }

@@ -4,8 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Context;
-using PRILARIX.RKL.Arith;
+using PRILARIX.RK.Context;
 
 namespace PRILARIX.RK.Data
 {

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using System.IO;
 
 using PRILARIX.RK.Data;
-using Context;
-using PRILARIX.RK.Data.WinData;
-using PRILARIX.RK.Data.ApplicationData;
+using PRILARIX.RK.Context;
+using static PRILARIX.RK.Data.WinData;
+using static PRILARIX.RK.Data.ApplicationData;
 
 
 namespace PRILARIX.RK.Verwaltung

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using PRILARIX.RK;
 using PRILARIX.RK.Data;
-using PRILARIX.RK.Data.AppConfig;
-using PRILARIX.RK.Data.rkData;
+using static PRILARIX.RK.Data.AppConfig;
+using static PRILARIX.RK.Data.rkData;
 
 using combit.ListLabel17;
 using Microsoft.Win32;
