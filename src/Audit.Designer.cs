@@ -151,7 +151,7 @@ namespace PRILARIX.RK
       if (e.KeyCode == Keys.F12)
         UseTB((TextControl)sender);
       if (e.KeyCode == Keys.F7)
-        rapidSpellDialog1.Check();
+        rapidSpellDialog2.Check();
       if (e.KeyCode == Keys.Z && e.Control)  //Strg+Z
       {
         try
