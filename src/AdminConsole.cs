@@ -77,7 +77,7 @@ namespace PRILARIX.RK
 
             for (int i = 0; i < anzWE; i++)
             {
-                labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.WERH] + ": " + i.ToString() + "/" + anzWE.ToString();
+                labelVerlauf.Text = OBJ.NamePL[OBJ.WE] + ": " + i.ToString() + "/" + anzWE.ToString();
                 progressBar1.Value = i;
                 Application.DoEvents();
                 int j = (i + 1) * aADDs;
@@ -117,7 +117,7 @@ namespace PRILARIX.RK
             sw.WriteLine(head);
             for (int i = 0; i < anzWE; i++)
             {
-                labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.PERS] + " für " + OBJ.Name[(int)BaseData.NaPL.WERH] + i.ToString() + "/" + anzWE.ToString();
+                labelVerlauf.Text = OBJ.NamePL[OBJ.PE] + " für " + OBJ.Name[OBJ.WE] + i.ToString() + "/" + anzWE.ToString();
                 progressBar1.Value = i;
                 Application.DoEvents();
                 int anzVar = rand.Next(1, maxVarianten+1);
@@ -200,7 +200,7 @@ namespace PRILARIX.RK
 
             for (int i = 0; i < anzWE; i++)
             {
-                labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.WERH] + ": " + i.ToString() + "/" + anzWE.ToString();
+                labelVerlauf.Text = OBJ.NamePL[OBJ.WE] + ": " + i.ToString() + "/" + anzWE.ToString();
                 progressBar1.Value = i;
                 Application.DoEvents();
                 // Surnames are reused in turn, so with more entities than names the names repeat.
@@ -221,7 +221,7 @@ namespace PRILARIX.RK
                 sw.WriteLine(head);
                 for (int i = 0; i < anzWE; i++)
                 {
-                    labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.PERS] + " für " + OBJ.Name[(int)BaseData.NaPL.WERH] + i.ToString() + "/" + anzWE.ToString();
+                    labelVerlauf.Text = OBJ.NamePL[OBJ.PE] + " für " + OBJ.Name[OBJ.WE] + i.ToString() + "/" + anzWE.ToString();
                     progressBar1.Value = i;
                     Application.DoEvents();
                     int anzVar = rand.Next(1, maxVarianten + 1);
@@ -315,7 +315,7 @@ namespace PRILARIX.RK
 
             for (int i = 1; i<rd.Length ; i++)
             {
-                labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.KONT] + " für " + OBJ.Name[(int)BaseData.NaPL.PERS] + i.ToString() + "/" + rd.Length.ToString();
+                labelVerlauf.Text = OBJ.NamePL[OBJ.KTO] + " für " + OBJ.Name[OBJ.PE] + i.ToString() + "/" + rd.Length.ToString();
                 progressBar1.Value = i;
                 Application.DoEvents();
 
@@ -389,7 +389,7 @@ namespace PRILARIX.RK
 
             for (int i = 1; i < rd.Length; i++)
             {
-                labelVerlauf.Text = OBJ.NamePL[(int)BaseData.NaPL.KONT] + " für " + OBJ.Name[(int)BaseData.NaPL.PERS] + i.ToString() + "/" + rd.Length.ToString();
+                labelVerlauf.Text = OBJ.NamePL[OBJ.KTO] + " für " + OBJ.Name[OBJ.PE] + i.ToString() + "/" + rd.Length.ToString();
                 progressBar1.Value = i;
                 Application.DoEvents();
 

@@ -13,6 +13,7 @@ using PRILARIX.RK.Data;
 using static PRILARIX.RK.Data.rkData;
 using static PRILARIX.RK.Data.AppConfig;
 using PRILARIX.RK.Context;
+using ObjType = PRILARIX.RK.OBJ.Type;
 
 
 namespace PRILARIX.RK

@@ -201,8 +201,8 @@ namespace PRILARIX.RK
                for (Int32 j = 1; j <= rkData.rkDaten.CfgDataColAnz; j++) if (rkData.rkDaten.CfgDataCols[j].Token == AttrTokenList[i]) ColNr = j;
 
                // Calculated and saldo columns are read-only and greyed out in the edit column.
-               dgv.Rows[i].ReadOnly = (rkData.rkDaten.CfgDataCols[ColNr].CalcType != ColCType.Regular);
-               if (rkData.rkDaten.CfgDataCols[ColNr].CalcType != ColCType.Regular) dgv.Rows[i].Cells["CP"].Style.BackColor = Color.LightGray;
+               dgv.Rows[i].ReadOnly = (rkData.rkDaten.CfgDataCols[ColNr].CalcType != ColCType.Data);
+               if (rkData.rkDaten.CfgDataCols[ColNr].CalcType != ColCType.Data) dgv.Rows[i].Cells["CP"].Style.BackColor = Color.LightGray;
                pj = rkData.rkDaten.CfgDataCols[ColNr].ObjType;
                pk = 0;
                // pk is the position of the column within its object type's data array. It stays 0

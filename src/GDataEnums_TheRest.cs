@@ -15,6 +15,7 @@ namespace PRILARIX.RK
 
 namespace PRILARIX.RK.Data
 {
+    public enum WorkMode { Auto, Import, Audit }   // rkData.CurrentWorkMode
     public enum ColCType      // Column Creation Type
     {
         Data,

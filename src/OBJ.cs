@@ -12,6 +12,10 @@ namespace PRILARIX.RK
 		public const int PE = 3;
 		public const int KTO = 4;
 		public const int SI = 5;
+		public const int MP = 2, EL = 3, KE = 4;
+
+		public enum Type { All = 0, Wesentlichkeit = 1, Kontrolleinheit = 2, Prozesseinheit = 3, CF = 3, Konto = 4, SubBewertung = 5, Si = 5 }
+		public enum Level { Engagement = 1, Kne = 2 }
 
 		public static String[] Token = { "RAW", "WE", "KNE", "PE", "KTO", "SI" };
 		public static String[] Name = { "Rohdaten", "Wirtschaftliche Einheit", "Kreditnehmereinheit", "Person", "Konto", "Sicherheit" };

@@ -495,7 +495,7 @@ namespace PRILARIX.RK
             {
                 if (AppConfig.AppCfg.GetMainStatus(rkData.rkDaten.ppList[ppNr].Status) == 20)
                 {
-                   string ss = Rk.STATUS40.ToString() + " - " + AppConfig.AppCfg.PPStatusName[Rk.STATUS40];
+                   string ss = DEF.PPSTATUSAUD.ToString() + " - " + AppConfig.AppCfg.PPStatusName[DEF.PPSTATUSAUD];
                    if (rkData.rkDaten.ppList[ppNr].RSync)
                         s = "Hinweis:\n\nDie Prüfung wurde aus Redis übernommen. Um mit der Engagementprüfung zu beginnen, müssen Sie den Status der Prüfung in Redis auf '" + ss + "' setzen.";
                     else
@@ -1257,7 +1257,7 @@ namespace PRILARIX.RK
             {
                 if (dataGridView1.SelectedRows[0].Tag != null)
                 {
-                    if (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= Rk.STATUS40 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status < Rk.STATUS60) rkData.rkDaten.WriteSuchInfo();
+                    if (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= DEF.PPSTATUSAUD && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status < DEF.PPSTATUSEND) rkData.rkDaten.WriteSuchInfo();
                     Context.RunContext.MDIMain.CloseMDIChildren();
                     rkData.rkDaten.CurrentPP = Context.RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
                     if (CheckDataFiles(rkData.rkDaten.CurrentPP))
@@ -1299,7 +1299,7 @@ namespace PRILARIX.RK
                     Message2 += "Datendateien enthalten Informationen über Engagements die für die Prüfung selektiert werden können.\n";
                     Message2 += "Die Datendateien müssen im Verzeichnis '" + FilePath2 + "' abgelegt werden.\n\n";
                     Message2 += "Wenn Sie die Prüfung ohne Importdaten vornehmen möchten (alle Engagements müssen dann manuell hinzugefügt werden),\n";
-                    Message2 += "dann benötigen Sie keine Datenselektion und können den Status der Prüfung direkt auf '"+ Rk.STATUS40.ToString() + " - " + AppConfig.AppCfg.PPStatusName[Rk.STATUS40] + "' setzen";
+                    Message2 += "dann benötigen Sie keine Datenselektion und können den Status der Prüfung direkt auf '"+ DEF.PPSTATUSAUD.ToString() + " - " + AppConfig.AppCfg.PPStatusName[DEF.PPSTATUSAUD] + "' setzen";
                     DialogResult drmm = MessageBox.Show(Message2, "Prüfung zur Datenselektion öffnen", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
@@ -1308,7 +1308,7 @@ namespace PRILARIX.RK
 
             #endregion
 
-            if (rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= Rk.STATUS40)
+            if (rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= DEF.PPSTATUSAUD)
             {
                 string filePath3 = Path.Combine(rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Path, "PrüfungsDaten");
                 if (!Directory.Exists(filePath3))
@@ -1747,7 +1747,7 @@ namespace PRILARIX.RK
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].FinishedDate = System.DateTime.MinValue;
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].IsModified = 1;
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Path = nPath;
-                                rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Status = Rk.STATUS20;
+                                rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Status = DEF.PPSTATUSSEL;
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].SettingsList[0] = AppConfig.AppCfg.GetSingleEntry("UserSettings", "ChkEng", false, false, false, "");
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].SettingsList[1] = AppConfig.AppCfg.GetSingleEntry("UserSettings", "ChkEng2", false, false, false, "");
                                 rkData.rkDaten.ppList[rkData.rkDaten.ppCount].SettingsList[2] = AppConfig.AppCfg.GetSingleEntry("UserSettings", "ChkEng3", false, false, false, "");
@@ -1842,7 +1842,7 @@ namespace PRILARIX.RK
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].FinishedDate = DateTime.MinValue;
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].IsModified = 1;
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Path = nPath;
-                    rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Status = Rk.STATUS20;
+                    rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Status = DEF.PPSTATUSSEL;
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].Readers = AppConfig.AppCfg.GetStdReaders(); 
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].SettingsList[0] = AppConfig.AppCfg.GetSingleEntry("UserSettings", "ChkEng", false, false, false, "");
                     rkData.rkDaten.ppList[rkData.rkDaten.ppCount].SettingsList[1] = AppConfig.AppCfg.GetSingleEntry("UserSettings", "ChkEng2", false, false, false, "");

@@ -321,16 +321,7 @@ namespace PRILARIX.RK
         RData.GrpColNr[i] = Context.RunContext.String2Int(DGV.Rows[i].Cells["CSCOL"].Value.ToString().Substring(0, 2).Trim()) - 1;
 
         string  t1 = DGV.Rows[i].Cells["CDTYPE"].Value.ToString().Substring(0, 1);
-				switch (t1)
-				{
-          case "T":  RData.GrpColDType[i] = ColDType.T;  break;
-          case "S":  RData.GrpColDType[i] = ColDType.S; break;
-          case "N": RData.GrpColDType[i] = ColDType.N; break;
-          case "F": RData.GrpColDType[i] = ColDType.F; break;
-          case "W": RData.GrpColDType[i] = ColDType.W; break;
-          case "D": RData.GrpColDType[i] = ColDType.D;  break;
-          default: RData.GrpColDType[i] = ColDType.T; break;
-				}
+        RData.GrpColDType[i] = rkData.GetColDType(t1);
 
 				int i1 = Context.RunContext.String2Int(DGV.Rows[i].Cells["CSDIR"].Value.ToString().Substring(0, 1));
         // This maps "0 - unsortiert", "1 - aufsteigend" and "2 - absteigend" to 0, 1 and -1.

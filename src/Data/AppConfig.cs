@@ -742,7 +742,7 @@ namespace PRILARIX.RK.Data
             return -1;
             }
 
-        public string GetSingleEntry(string aCat, string aKey, bool ExpandEnvironmentVars, bool ExpandPPVars, bool IsPath, string mtVal)
+        public string GetSingleEntry(string aCat, string aKey, bool ExpandEnvironmentVars, bool ExpandPPVars, bool IsPath, string mtVal = "")
             {
             string r = mtVal;
             for (int i1 = 1; i1 <= AppCfg.EntryCount; i1++)

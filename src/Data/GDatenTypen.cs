@@ -522,24 +522,7 @@ namespace PRILARIX.RK.Data
         public GDataCol(string aDisplayName, string aDataType, string aToken)
         {
             DisplayName = aDisplayName;
-            // An unknown code becomes free text (T); CB is never produced from a code.
-            switch (aDataType)
-            {
-                case "T":
-                    DataType = ColDType.T; break;
-                case "S":
-                    DataType = ColDType.S; break;
-                case "N":
-                    DataType = ColDType.N; break;
-                case "F":
-                    DataType = ColDType.F; break;
-                case "W":
-                    DataType = ColDType.W; break;
-                case "D":
-                    DataType = ColDType.D; break;
-                default:
-                    DataType = ColDType.T; break;
-            }
+            DataType = rkData.GetColDType(aDataType);
             Token = aToken;
             Value = "";
         }
@@ -549,26 +532,7 @@ namespace PRILARIX.RK.Data
             string[] sl = GColText.Split(new string[] { "|" }, StringSplitOptions.None);
             DisplayName = sl[0];
             DataType = ColDType.T;
-            if (sl.Length > 1)
-            {
-                switch (sl[1])
-                {
-                    case "T":
-                        DataType = ColDType.T; break;
-                    case "S":
-                        DataType = ColDType.S; break;
-                    case "N":
-                        DataType = ColDType.N; break;
-                    case "F":
-                        DataType = ColDType.F; break;
-                    case "W":
-                        DataType = ColDType.W; break;
-                    case "D":
-                        DataType = ColDType.D; break;
-                    default:
-                        DataType = ColDType.T; break;
-                }
-            }
+            if (sl.Length > 1) DataType = rkData.GetColDType(sl[1]);
             // Value stays null on this path, while the other constructor sets it to an empty
             // string.
             Token = sl.Length > 2 ? sl[2] : "";

@@ -17,10 +17,10 @@ namespace PRILARIX.RK.Data {
     /// DateTime→D, decimal→F, int→N; every other type, e.g. long or double, becomes T.
     /// </summary>
     public ColDType ColType2DType(Type t) {
-      if (t == typeof(DateTime)) return rkData.ColDType.D;
-      else if (t == typeof(decimal)) return rkData.ColDType.F;
-      else if (t == typeof(int)) return rkData.ColDType.N;
-      else return rkData.ColDType.T;
+      if (t == typeof(DateTime)) return ColDType.D;
+      else if (t == typeof(decimal)) return ColDType.F;
+      else if (t == typeof(int)) return ColDType.N;
+      else return ColDType.T;
     }
 
     /// <summary>

@@ -339,17 +339,8 @@ namespace PRILARIX.RK.Data
             {
                 string ObjName = SSource.Substring(0, p).ToUpper();
                 string ColName = SSource.Substring(p + 1);
-                int ObjType = 0;
+                int ObjType = GetObjTypeByName(ObjName);
                 int ColNr = 0;
-                switch (ObjName)
-                {
-                    case "WE": ObjType = 1;break;
-                    case "KNE": ObjType = 2; break;
-                    case "PE": ObjType = 3; break;
-                    case "KTO": ObjType = 4; break;
-                    case "SI": ObjType = 5; break;
-                    default: ObjType = 0; break;
-                }
                 if (Query == 0) return ObjType;
                 else
                 {

@@ -460,7 +460,7 @@ namespace PRILARIX.RK.Data
         /// <summary>
         /// Schreibt die WE-Datei - das Argument bestimmt, ob die Daten unverändert geschrieben werden sollen
         /// </summary>
-        public void SaveWeData(int weNr, bool ResetToImport)
+        public void SaveWeData(int weNr, bool ResetToImport = false)
         {
             string exName = "Exception bei SaveWeData";
             string lastAction = "WE: " + weNr.ToString() + "/"+rkDaten.rkObjAnz[1].ToString();

@@ -179,15 +179,15 @@ namespace PRILARIX.RK.Verwaltung
 				}
 				Anz[gidx][0]++;
 				Sum[gidx][0] += SumValue;
-				// Any status other than CU_MATCH_NONE counts as in range, so exact matches are
+				// Any status other than CONDMATCH.NONE counts as in range, so exact matches are
 				// counted here as well. Per group, category 1 therefore always holds at least as
 				// many records as category 2.
-				if (rkData.rkDaten.SelCond[CondNr].Match[ObjType][adr] != CONDI_STAT.CU_MATCH_NONE)	// adr in conditonal range
+				if (rkData.rkDaten.SelCond[CondNr].Match[ObjType][adr] != CONDMATCH.NONE)	// adr in conditonal range
 				{
 					Anz[gidx][1]++;
 					Sum[gidx][1] += SumValue;
 				}
-				if (rkData.rkDaten.SelCond[CondNr].Match[ObjType][adr] == CONDI_STAT.CU_MATCH_EXACT)	// adr matches the condition
+				if (rkData.rkDaten.SelCond[CondNr].Match[ObjType][adr] == CONDMATCH.DIRECT)	// adr matches the condition
 				{
 					Anz[gidx][2]++;
 					Sum[gidx][2] += SumValue;
