@@ -725,7 +725,7 @@ namespace PRILARIX.RK.Data
 
             // Because sb ends with "\r\n<>", the last element is "<>", and the loop stops before
             // it.
-            string[] outputRecs = sb.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.None);
+            string[] outputRecs = sb.ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
             int MsgChkDigit = 0;
             // The checksum is the sum of the line hashes, with '#' lines skipped. The empty line
             // after the header is included. The int sum wraps on overflow because the code is
