@@ -302,6 +302,7 @@ namespace PRILARIX.RK
             }
             EReports c = new EReports();
             c.EReportDisplayName = AppConfig.AppCfg.ERepList[ERepNr].Name;
+            c.RemForm = AppConfig.AppCfg.ERepList[ERepNr].RemForm;
             c.ExportTarget = AppConfig.AppCfg.LastExportTarget;
             // An export target of 0 falls back to 3.
             if (c.ExportTarget == 0) c.ExportTarget = 3;
