@@ -461,7 +461,7 @@ namespace PRILARIX.RK
       }
     }
     private void datenauswahlToolStripMenuItem_Click(object sender, EventArgs e) {
-      this.opDatenauswahl();
+      tsbDataSelection_Click(sender, e);
     }
 
     private void prüfenToolStripMenuItem_Click(object sender, EventArgs e) {

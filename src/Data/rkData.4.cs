@@ -20,6 +20,7 @@ namespace PRILARIX.RK.Data
             // can mean "not found".
             rkObjList = new rkObj[6][];
             rkObjAnz  = new   int[6];
+            rkWEList = null;
 
             string[] FileAry = ppList[CurrentPP].DataFiles.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
