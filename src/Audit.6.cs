@@ -286,6 +286,7 @@ namespace  PRILARIX.RK
             tndA.Nodes.Clear();
             for (int weNr = 1; weNr <= rkData.rkDaten.rkObjAnz[(int)NodeType.WE]; weNr++)
             {
+                if (rkData.rkDaten.rkWEList[weNr].Deleted) continue;
                 TreeNode parentNode = tndN;
 
                 string weIcon = "we.ico";
