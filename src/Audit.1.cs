@@ -83,7 +83,8 @@ namespace PRILARIX.RK
         }
 
         /// <summary>
-        /// With "Anhänge aller Objekte" checked, every attachment of the audit is listed unfiltered.
+        /// With "Anhänge aller Objekte" checked, the attachments of every engagement and of the audit
+        /// are listed; a checklist item filter still applies.
         /// </summary>
         public void DisplayAttachmentList()
         {
@@ -97,7 +98,7 @@ namespace PRILARIX.RK
                 {
                     if (f.EndsWith(DEF.ATTACHMENTSINFOEXT, StringComparison.OrdinalIgnoreCase)) continue;
                     Attachment a = new Attachment(f);
-                    if (!all && DispAttach_ChkItemNr != 0 && (a.ChkItemNr != DispAttach_ChkItemNr || a.ObjType != DispAttach_RefObjType || a.ObjNr != DispAttach_RefObjNr)) continue;
+                    if (DispAttach_ChkItemNr != 0 && (a.ChkItemNr != DispAttach_ChkItemNr || a.ObjType != DispAttach_RefObjType || a.ObjNr != DispAttach_RefObjNr)) continue;
                     DataGridViewCellCollection c = dataGridViewA.Rows[dataGridViewA.Rows.Add()].Cells;
                     c["CWE"].Value = w == 0 ? "" : rkData.rkDaten.rkObjList[OBJ.WE][w].DisplayName;
                     c["CNAME"].Value = Path.GetFileName(f);

@@ -396,9 +396,8 @@ namespace PRILARIX.RK
 					{
 						int zTBSEcond = xTBSText.IndexOf('{');
 						int zTBSEcond2 = xTBSText.IndexOf('}');
-						// The placeholder dialog opens only when a '{' after the first character
-						// comes before a '}'.
-						if (zTBSEcond > 0 && zTBSEcond2 > 0 && zTBSEcond < zTBSEcond2)
+						// The placeholder dialog opens only when a '{' comes before a '}'.
+						if (zTBSEcond >= 0 && zTBSEcond2 > 0 && zTBSEcond < zTBSEcond2)
 						{
 							TBSExpand zTBSexpand = new TBSExpand();
 							zTBSexpand.TBSText = xTBSText;

@@ -111,7 +111,7 @@ namespace PRILARIX.RK
       {
         if (toolStripAllTxt.Items[i].GetType() == typeof(ToolStripButton))
         {
-          if (toolStripAllTxt.Items[i].Tag != null && (toolStripAllTxt.Items[i].Tag.ToString() == ATextSelTopicNr.ToString()))
+          if (toolStripAllTxt.Items[i].Tag != null && (toolStripAllTxt.Items[i].Tag.ToString() == "GTEXT#" + ATextSelTopicNr))
           {
             string s = textControl2.Text;
             string icon = String.IsNullOrEmpty(textControl2.Text) ? "ChkTxtMT.ico" : "ChkTxt.ico";

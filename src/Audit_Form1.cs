@@ -237,7 +237,7 @@ namespace PRILARIX.RK
                                 // Act is declared outside the topic loop, so once one topic is
                                 // found already present, no later topic of this entry is added
                                 // either.
-                                for (int j = 0; j < toolStripAllTxt.Items.Count; j++) if (toolStripAllTxt.Items[j].Tag.ToString() == et.ToString()) Act = true;
+                                for (int j = 0; j < toolStripAllTxt.Items.Count; j++) if (toolStripAllTxt.Items[j].Tag.ToString() == aX) Act = true;
                                 if (!Act)
                                         {
                                     ToolStripButton tsGT = new ToolStripButton(aT, imageList1.Images["ChkTxtMT.ico"], tsbAllTxtDynamic_Click);
