@@ -37,9 +37,9 @@ namespace PRILARIX.RK.Data
             // the lines of the next file until another header appears.
             for (int index = 0; index < files.Length; ++index)
                 allText = allText + File.ReadAllText(files[index], Encoding.Default) + "\r\n";
-            string[] lines = allText.Split(new string[1]
+            string[] lines = allText.Split(new string[2]
             {
-        "\r\n"
+        "\r\n", "\n"
             }, StringSplitOptions.RemoveEmptyEntries);
             // The list starts and ends with "|" so IndexOf("|" + line + "|") only matches whole
             // entries. The match ignores case, so "[A]" and "[a]" count as one topic.

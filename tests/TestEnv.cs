@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using PRILARIX.RK.Context;
+using PRILARIX.RK.Data;
+
+namespace PRILARIX.RK.Tests
+{
+    /// <summary>
+    /// A master folder copied from example/ into a temp dir, the user ini (Ini) whose MasterDir
+    /// points at it, and the program's own start (Program.Main). Message boxes shown while Run
+    /// works are answered with Reply and their titles kept in Messages.
+    /// </summary>
+    internal sealed class TestEnv : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "rk_env_" + Guid.NewGuid().ToString("N"));
+        public readonly string Master, Ini;
+        public readonly List<string> Messages = new List<string>();
+        public DialogResult Reply = DialogResult.Cancel;
+        private readonly string oldIni = ApplicationData.AppData.IniFileName;
+
+        public TestEnv()
+        {
+            Master = Path.Combine(Dir, "Master");
+            CopyDir(Path.Combine(Root, "example"), Master);
+            Ini = Path.Combine(Dir, "RK.ini");
+            File.WriteAllText(Ini, "[UserSettings]\r\n    MasterDir=" + Master + "\r\n");
+        }
+
+        /// <summary>Program.Main with these arguments (e.g. "/b", "/u:" + Ini).</summary>
+        public void Main(params string[] args)
+        {
+            // What earlier tests in this process leave behind: an open audit, InitSecurity's
+            // permissions in PermList, and ApplicationData, which takes /u: only when first touched.
+            RunContext.ExitApp = 0;
+            rkData.rkDaten.CurrentPP = 0;
+            AppConfig.AppCfg.PermAnz = 0;
+            ApplicationData.AppData.ExitCleanupDone = 0;
+            ApplicationData.AppData.IniFileName = Ini;
+            MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            Run(() =>
+            {
+                try { main.Invoke(null, new object[] { args }); }
+                catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            });
+        }
+
+        /// <summary>Runs a on this thread while a timer answers the message boxes it shows.</summary>
+        public void Run(Action a)
+        {
+            using (Timer t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
+                        {
+                            Messages.Add(f.Text);
+                            f.DialogResult = Reply;
+                        }
+                };
+                t.Start();
+                a();
+            }
+        }
+
+        /// <summary>
+        /// Audit folder "_nr" (created as a copy of the example audit _BSP-1 when missing) with
+        /// Prüfung.ini written anew by the program for nr and name, status 20.
+        /// </summary>
+        public string NewAudit(string nr, string name)
+        {
+            string p = Path.Combine(Master, "_" + nr);
+            if (!Directory.Exists(p)) CopyDir(Path.Combine(Master, "_BSP-1"), p);
+            PrüfProjekt pp = new PrüfProjekt(nr, name) { Path = p, Status = DEF.PPSTATUSSEL, StartDate = DateTime.Now };
+            rkData.rkDaten.WritePrüfInfo(ref pp);
+            return p;
+        }
+
+        public void Dispose()
+        {
+            if (RunContext.MDIMain != null && !RunContext.MDIMain.IsDisposed) RunContext.MDIMain.Dispose();
+            RunContext.MDIMain = null;
+            RunContext.RunMode = RunModes.Gui;
+            RunContext.DefaultUserIni = RunContext.WorkVz = RunContext.LogVz = RunContext.LogFileName = "";
+            RunContext.WorkMode = 2;
+            ApplicationData.AppData.IniFileName = oldIni;
+            Directory.Delete(Dir, true);
+        }
+
+        private static string FindRoot()
+        {
+            string d = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(d, "example"))) d = Path.GetDirectoryName(d);
+            return d;
+        }
+
+        private static void CopyDir(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(from)) CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+    }
+}
