@@ -112,7 +112,7 @@ namespace PRILARIX.RK.Verwaltung
         {
           var I = RunContext.String2Int(DG.Rows[r].Tag.ToString());
           if (I >= 0 && I < ColData.Count)
-            ColData[I].Op = DG.Rows[r].Cells["COP"].Value == null ? 0 : RunContext.String2Int(DG.Rows[r].Cells["COP"].Value.ToString());
+            ColData[I].Op = DG.Rows[r].Cells["COP"].Value == null ? 0 : RunContext.String2Int(DG.Rows[r].Cells["COP"].Value.ToString().Split(' ')[0]);
         }
       if (!File.Exists(textBoxFile.Text))
         return;

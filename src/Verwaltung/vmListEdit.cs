@@ -49,6 +49,7 @@ namespace PRILARIX.RK.Verwaltung
                 // Deleting a row only hides it (see dataGridView1_UserDeletingRow), so hidden
                 // means deleted.
                 bool rowDeleted = !dgv.Rows[r].Visible;
+                if (EditMode && rowDeleted) continue;
 
                 // New bookings are matched to existing ones by Nr, ignoring case. An existing
                 // entry with that number is replaced and marked Mod; otherwise the booking is
