@@ -155,7 +155,7 @@ namespace PRILARIX.RK
             if (rkData.rkDaten.objDataColAnz == null) return;
             if (rkData.rkDaten.objDataColAnz[obj] == 0) return;
 
-            for (int i = 1; i < rkData.rkDaten.objDataColAnz[obj]; i++)
+            for (int i = 1; i <= rkData.rkDaten.objDataColAnz[obj]; i++)
             {
                 int col = rkData.rkDaten.objDataCols[obj, i];
                 comboBoxCol.Items.Add(rkData.rkDaten.CfgDataCols[col].DisplayName);

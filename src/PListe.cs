@@ -172,6 +172,8 @@ namespace PRILARIX.RK
                 Context.RunContext.DisplayA0 = Context.RunContext.DisplayA1 = true;
             }
 
+            // Mono makes the BindingContext on first use, i.e. on the first status edit, and ends that edit.
+            this.BindingContext = new BindingContext();
             this.labelErr.Text = "";
             this.tsbADD.Enabled = AppConfig.AppCfg.CheckPerm("PPADD");
             this.tsbARCHIV.Enabled = this.tsbARCHIV2.Enabled = AppConfig.AppCfg.CheckPerm("PPARCHIV");
@@ -1395,6 +1397,7 @@ namespace PRILARIX.RK
 
                 rkData.rkDaten.ppList[ppNr].Users = us2.Trim(';');
                 rkData.rkDaten.ppList[ppNr].IsModified = 1;
+                tsbSave.Enabled = true;
                 rkData.rkDaten.ppList[ppNr].CalcAccessMode();
                 DisplayPPDetails(ppNr);
             }
@@ -1436,6 +1439,7 @@ namespace PRILARIX.RK
 
                 rkData.rkDaten.ppList[ppNr].Readers = us2.Trim(';');
                 rkData.rkDaten.ppList[ppNr].IsModified = 1;
+                tsbSave.Enabled = true;
                 rkData.rkDaten.ppList[ppNr].CalcAccessMode();
                 DisplayPPDetails(ppNr);
             }
@@ -1777,6 +1781,7 @@ namespace PRILARIX.RK
                         DisplayPPList(0);
                     }
                 }
+                File.WriteAllText(AppDataFileName, check, Encoding.Default);
             }
         }
 

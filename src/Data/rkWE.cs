@@ -408,7 +408,7 @@ namespace PRILARIX.RK.Data
       Standort = "";
       Users = "";
       Readers = "";
-      SettingsList = new String[7];
+      SettingsList = new String[] { "", "", "", "", "", "", "" };
       DataFiles = "";
       ChkListFiles = "";
       CfgFileInfo = "";
