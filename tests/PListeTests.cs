@@ -24,11 +24,6 @@ namespace PRILARIX.RK.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (f != main && !(f is MDIParent)) f.Dispose();
-            if (main != null && !main.IsDisposed)
-            {
-                env.Reply = DialogResult.Yes;
-                env.Run(() => { main.CloseMDIChildren(); main.Close(); });
-            }
             rkData.rkDaten.CurrentPP = 0;
             env.Dispose();
         }
@@ -73,11 +68,6 @@ namespace PRILARIX.RK.Tests
         // Program start on the example master folder (audit "BSP-1", status 20), main window shown.
         private void Start()
         {
-            // What other tests leave behind: child window slots, the audit to open at start (/p:), the last audit.
-            RunContext.MDIDataSel = null;
-            RunContext.MDIAudit = null;
-            RunContext.OpenPP = "";
-            AppConfig.AppCfg.LastPPNr = 0;
             env.Main("/b", "/u:" + env.Ini);
             // rk.cfg beside RK.exe, which new audits get a copy of.
             ApplicationData.AppData.CfgFileName = Path.Combine(TestEnv.Root, "src", RunContext.CFGFILENAME);

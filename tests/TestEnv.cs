@@ -38,6 +38,10 @@ namespace PRILARIX.RK.Tests
             // What earlier tests in this process leave behind: an open audit, InitSecurity's
             // permissions in PermList, and ApplicationData, which takes /u: only when first touched.
             RunContext.ExitApp = 0;
+            RunContext.MDIDataSel = null;
+            RunContext.MDIAudit = null;
+            RunContext.OpenPP = "";
+            AppConfig.AppCfg.LastPPNr = 0;
             rkData.rkDaten.CurrentPP = 0;
             AppConfig.AppCfg.PermAnz = 0;
             ApplicationData.AppData.ExitCleanupDone = 0;
@@ -84,7 +88,15 @@ namespace PRILARIX.RK.Tests
 
         public void Dispose()
         {
-            if (RunContext.MDIMain != null && !RunContext.MDIMain.IsDisposed) RunContext.MDIMain.Dispose();
+            MDIParent m = RunContext.MDIMain;
+            if (m != null && !m.IsDisposed)
+            {
+                // A shown main window asks "Programmende" when closed: answered Yes here, so the
+                // question does not turn up in a later test.
+                Reply = DialogResult.Yes;
+                if (m.Visible) Run(() => { m.CloseMDIChildren(); m.Close(); });
+                if (!m.IsDisposed) m.Dispose();
+            }
             RunContext.MDIMain = null;
             RunContext.RunMode = RunModes.Gui;
             RunContext.DefaultUserIni = RunContext.WorkVz = RunContext.LogVz = RunContext.LogFileName = "";
