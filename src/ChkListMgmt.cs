@@ -845,7 +845,7 @@ namespace PRILARIX.RK
         switch(Row[i])
         {
           case '"' : quotes = !quotes; break;
-          case ';' : Ret.Add(sVal); sVal = ""; break;
+          case ';' : if (quotes) sVal += ';'; else { Ret.Add(sVal); sVal = ""; } break;
           default  : sVal += Row[i].ToString(); break;
         }
       } // for i      

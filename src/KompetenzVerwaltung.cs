@@ -321,6 +321,7 @@ namespace PRILARIX.RK
 		public void DisplayRoles(int CurrentCol)
 		{
 			var dataGridView1 = dataGridViewR;
+			dataGridView1.ClearSelection(); // Mono: clearing columns with a selected column fails
 			dataGridView1.Columns.Clear();
 
 			if (PRead)
@@ -668,6 +669,7 @@ namespace PRILARIX.RK
 			dataGridView1.ReadOnly = true;
 			dataGridView1.Enabled = true; // so users can click on other entries
 
+			dataGridView1.ClearSelection(); // Mono: clearing columns with a selected column fails
 			dataGridView1.Columns.Clear();
 
 			var cPERM = new DataGridViewTextBoxColumn();

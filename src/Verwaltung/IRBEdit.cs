@@ -325,7 +325,7 @@ namespace PRILARIX.RK.Verwaltung
 				s1 += (dgv.Rows[i].Cells["CA"].Value == null ? "" : dgv.Rows[i].Cells["CA"].Value.ToString()) + "|";
 				s1 += (dgv.Rows[i].Cells["CV"].Value == null ? "" : dgv.Rows[i].Cells["CV"].Value.ToString()) + "|";
 			}
-			if(irbNr != 0) dataGridView1.Rows[irbNr].Cells["CTEXT"].Value = (checkBoxH.Checked ? "*" : "") + s1.Replace("\r", "").Replace("\n", "").TrimEnd(new char[]{"|"[0]});
+			if(irbNr >= 0) dataGridView1.Rows[irbNr].Cells["CTEXT"].Value = (checkBoxH.Checked ? "*" : "") + s1.Replace("\r", "").Replace("\n", "").TrimEnd(new char[]{"|"[0]});
 		}
 
 		private void buttonVar1_Click(object sender, EventArgs e)
