@@ -1325,7 +1325,9 @@ namespace PRILARIX.RK.Data
                 // Every saved entry is checked against every setting, so if a key appears more
                 // than once the last one wins. Keys are compared with ==, which is ordinal and
                 // case-sensitive. Saved keys that match no setting are ignored. A setting with no
-                // saved key keeps the CurrentValue the constructor gave it.
+                // saved key keeps the CurrentValue the constructor gave it, or its default when that is
+                // empty, so that saving the settings does not write empty values.
+                if (string.IsNullOrEmpty(ProgSets.EntryList[i].CurrentValue)) ProgSets.EntryList[i].CurrentValue = ProgSets.EntryList[i].Default;
                 for (int j = 0; j < ThisUserIni.Length; j++)
                     if (ThisUserIni[j].Key == ProgSets.EntryList[i].Name)
                         ProgSets.EntryList[i].CurrentValue = ThisUserIni[j].Value;
