@@ -811,9 +811,10 @@ namespace PRILARIX.RK
             if (this.checkBoxScope.Checked) AppConfig.AppCfg.WriteGlobalEREP(ctrEREP);
             else AppConfig.AppCfg.WriteREP();
             // Refilling also resets the output target, the checklist filter and the engagement
-            // selection.
+            // selection, so the output has to be chosen again before generating.
             FillERepEdit();
             DisplayERep(ctrEREP);
+            SetButtonStates();
         }
 
         private void buttonLoad_Click(System.Object sender, System.EventArgs e)

@@ -273,16 +273,18 @@ namespace PRILARIX.RK
         // confirmed exit.
         if (ApplicationData.AppData.ExitCleanupDone==0) {
           ApplicationData.AppData.ExitCleanupDone=1;
-          // The lock is released first. Search info is written only while the audit is online with
-          // Status 40–59, and user settings are written last.
+          // The lock is released first. Search info and statistics are written only while the audit
+          // is online with Status 40–59, and user settings are written last.
           if (PRILARIX.RK.Data.rkData.rkDaten.CurrentPP!=0 &&
               PRILARIX.RK.Data.rkData.rkDaten.ppList[PRILARIX.RK.Data.rkData.rkDaten.CurrentPP].ATextLockState==1)
             PRILARIX.RK.Data.rkData.rkDaten.ppList[PRILARIX.RK.Data.rkData.rkDaten.CurrentPP].ReleaseATextLock();
           if (PRILARIX.RK.Data.rkData.rkDaten.CurrentPP!=0 &&
               PRILARIX.RK.Data.rkData.rkDaten.ppList[PRILARIX.RK.Data.rkData.rkDaten.CurrentPP].Status>=40 &&
               PRILARIX.RK.Data.rkData.rkDaten.ppList[PRILARIX.RK.Data.rkData.rkDaten.CurrentPP].Status<60 &&
-              PRILARIX.RK.Data.rkData.rkDaten.CurrentWorkMode==Context.ClWorkModes.Online)
+              PRILARIX.RK.Data.rkData.rkDaten.CurrentWorkMode==Context.ClWorkModes.Online) {
             PRILARIX.RK.Data.rkData.rkDaten.WriteSuchInfo();
+            PRILARIX.RK.Data.rkData.rkDaten.WriteStatInfo();
+          }
 
           AppConfig.AppCfg.WriteUsrIni("");
           RunContext.LogOp("Programmende");

@@ -181,6 +181,14 @@ namespace PRILARIX.RK
                         string auditor = "";
 
                         string[] lines = System.IO.File.ReadAllLines(listFiles[j], System.Text.Encoding.Default);
+                        // Verschlüsselte Dateien (CryptMode) werden wie in LoadChkData entschlüsselt
+                        if (lines.Length > 0 && lines[0] == "[Crypt001]")
+                        {
+                            byte[] buffer = System.IO.File.ReadAllBytes(listFiles[j]);
+                            byte[] buffer2 = new byte[buffer.Length - 12];
+                            Buffer.BlockCopy(buffer, 12, buffer2, 0, buffer2.Length);
+                            lines = Context.RunContext.Decrypt(buffer2).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                        }
                         for (int k = 0; k < lines.Length; k++)
                         {
                             // Header values keep the last value seen and apply only to matching

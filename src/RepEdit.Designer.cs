@@ -248,6 +248,7 @@ namespace PRILARIX.RK
       this.comboBoxOut.Name = "comboBoxOut";
       this.comboBoxOut.Size = new System.Drawing.Size(209, 21);
       this.comboBoxOut.TabIndex = 4;
+      this.comboBoxOut.SelectedIndexChanged += new System.EventHandler(this.comboBoxOut_SelectedIndexChanged);
       // 
       // label1
       // 

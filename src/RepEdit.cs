@@ -904,6 +904,11 @@ namespace PRILARIX.RK
       SetButtonStates();
     }
 
+    private void comboBoxOut_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      SetButtonStates();
+    }
+
 
     /// <summary>
     /// Speichern- und Löschen-Button aktivieren, wenn benötigt

@@ -77,6 +77,8 @@ namespace PRILARIX.RK.Verwaltung
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            this.CreateGRep();
+            base.Close();
         }
 
         private void buttonAbbruch_Click(object sender, EventArgs e)

@@ -1,0 +1,300 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Text;
+using System.Windows.Forms;
+using PRILARIX.RK.Context;
+using PRILARIX.RK.Data;
+using PRILARIX.RK.Verwaltung;
+using Xunit;
+
+namespace PRILARIX.RK.Tests
+{
+    /// <summary>
+    /// Cross-audit statistics (PStatistics, PQuery) and the table and engagement reports, opened
+    /// from the main window, the statistics and the audit window on audit R-1 of the example data.
+    /// </summary>
+    public class ReportTests : IDisposable
+    {
+        private readonly TestEnv env = new TestEnv();
+        private readonly string rep, dsg;
+        private MDIParent main;
+
+        // Reports and report designs go to folders of their own (settings StdRepDir, Std*DesignDir).
+        public ReportTests()
+        {
+            rep = Path.Combine(env.Dir, "Berichte");
+            dsg = Path.Combine(env.Dir, "Designs");
+            Directory.CreateDirectory(dsg);
+            File.AppendAllText(env.Ini, "    StdRepDir=" + rep + "\r\n    StdGRepDesignDir=" + dsg + "\r\n    StdERepDesignDir=" + dsg + "\r\n");
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (!(f is MDIParent)) f.Dispose();
+            RunContext.MDIAudit = null;
+            RunContext.MDIDataSel = null;
+            RunContext.MDIPStat = null;
+            RunContext.OpenPP = "";
+            AppConfig.AppCfg.LastGRepTool = AppConfig.AppCfg.LastERepTool = AppConfig.AppCfg.LastExportTarget = 0;
+            rkData.rkDaten.CurrentPP = 0;
+            env.Dispose();
+        }
+
+        private static T Ctl<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+
+        private static void Click(Form f, string name) => Ctl<Button>(f, name).PerformClick();
+
+        private static ToolStripItem Item(Control c, string name) =>
+            c.Controls.Cast<Control>().Select(x => x is ToolStrip t && t.Items.ContainsKey(name) ? t.Items[name] : Item(x, name)).FirstOrDefault(i => i != null);
+
+        private static string[] Rows(DataGridView g) =>
+            g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
+
+        // Acts once on the first visible form that matches, from a timer (for nested modal dialogs).
+        private static void When(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                if (f == null) return;
+                t.Stop();
+                t.Dispose();
+                act(f);
+            };
+            t.Start();
+        }
+
+        // Runs open, which shows a modal T; a timer hands the dialog to drive and closes it after.
+        private void Modal<T>(Action open, Action<T> drive) where T : Form
+        {
+            ExceptionDispatchInfo err = null;
+            bool done = false;
+            When(f => f is T, f =>
+            {
+                done = true;
+                try { drive((T)f); }
+                catch (Exception x) { err = ExceptionDispatchInfo.Capture(x); }
+                if (!f.IsDisposed && f.Visible) f.Close();
+            });
+            env.Run(open);
+            err?.Throw();
+            Assert.True(done);
+        }
+
+        // A program start; what an earlier start in this process left behind (the audit asked for
+        // by /p:, the window slots) is cleared first, as a new process has none of it.
+        private void Start(params string[] args)
+        {
+            RunContext.OpenPP = "";
+            RunContext.MDIAudit = null;
+            RunContext.MDIDataSel = null;
+            RunContext.MDIPStat = null;
+            env.Main(args.Concat(new[] { "/b", "/u:" + env.Ini }).ToArray());
+            main = RunContext.MDIMain;
+            env.Run(() => main.Show());
+        }
+
+        // Audit R-1 with all engagements of the example data taken over (status 40), opened online
+        // in the audit window by a new start; engagement 1000 has a finding on the first question.
+        private Audit OpenAudit()
+        {
+            env.NewAudit("R-1", "Prüfung R-1");
+            Start("/p:R-1");
+            rkData d = rkData.rkDaten;
+            for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
+            DataSelection ds = RunContext.MDIDataSel;
+            env.Run(() => Item(ds, "tsbCalc").PerformClick());
+            ds.FinishSelection();
+            PrüfProjekt pp = d.ppList[d.CurrentPP];
+            pp.Status = 40;
+            d.WritePrüfInfo(ref pp);
+            ds.Close();
+            main.Dispose();
+            Start("/p:R-1");
+            CheckListAnswer a = d.rkObjList[1][1].chkListAns[1];
+            a.jni = 2;
+            a.Feststellung = true;
+            a.Data = "Unterlagen fehlen";
+            d.SaveChkData(1);
+            RunContext.MDIAudit.CalcCheckListStatsWE(0);
+            return RunContext.MDIAudit;
+        }
+
+        // The statistics of R-1 as a later start shows them, R-1 selected and its data loaded.
+        private PStatistics ShowStatistics()
+        {
+            OpenAudit();
+            env.Reply = DialogResult.Yes;
+            env.Run(() => main.Close());
+            Assert.True(File.Exists(Path.Combine(env.Master, "_R-1", DEF.STATINFOFILENAME)));
+            main.Dispose();
+            Start();
+            return OpenStatistics(0);
+        }
+
+        private PStatistics OpenStatistics(int row)
+        {
+            if (Item(main, "tsbPStat") == null) throw new Exception("DIAG disposed=" + main.IsDisposed + " visible=" + main.Visible + " exit=" + RunContext.ExitApp + " msgs=" + string.Join("|", env.Messages) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible)));
+            env.Run(() => Item(main, "tsbPStat").PerformClick());
+            PStatistics ps = RunContext.MDIPStat;
+            if (row >= 0) Ctl<DataGridView>(ps, "dataGridViewPSel").Rows[row].Selected = true;
+            env.Run(() => Item(ps, "tsbPStat").PerformClick());
+            return ps;
+        }
+
+        [Fact]
+        public void ProgramEnd_WritesStatistics_ThatPStatisticsSumsPerAudit()
+        {
+            PStatistics ps = ShowStatistics();
+            Assert.Equal("Daten von 1 ausgewählten Prüfungen wurden geladen", Ctl<Label>(ps, "labelStat").Text);
+            DataGridView g = Ctl<DataGridView>(ps, "dataGridViewPStat");
+            Assert.Equal("Prüfungsnummer|Prüfungstitel|Engagements", string.Join("|", g.Columns.Cast<DataGridViewColumn>().Take(3).Select(c => c.HeaderText)));
+            Assert.Equal(new object[] { "R-1", "Prüfung R-1", 4, 1, 4885000m }, new[] { "PPNR", "PPNAME", "EANZ", "F0#Feststellungen (insgesamt)", "OBLIGO_WE#Obligo gesamt" }.Select(c => g.Rows[0].Cells[c].Value));
+            env.Run(() => ps.PStatButtonList.Skip(1).First(b => (string)b.Tag == "FLIST").PerformClick());
+            Assert.Equal(new[] { "R-1|Prüfung R-1|1000|Müller Gruppe|Wirtschaftliche Einheit|1000|Müller Gruppe|Wirtschaftliche Verhältnisse|Liegen aktuelle Unterlagen zu den wirtschaftlichen Verhältnissen vor?|Nein||||" },
+                Rows(Ctl<DataGridView>(ps, "dataGridViewPStat")));
+        }
+
+        [Fact]
+        public void ProgramEnd_WithAuditInDataSelection_WritesNoStatistics()
+        {
+            env.NewAudit("R-1", "Prüfung R-1");
+            Start("/p:R-1");
+            Assert.Equal(ClWorkModes.Upload1, rkData.rkDaten.CurrentWorkMode);
+            env.Reply = DialogResult.Yes;
+            env.Run(() => main.Close());
+            Assert.False(File.Exists(Path.Combine(env.Master, "_R-1", DEF.STATINFOFILENAME)));
+        }
+
+        [Fact]
+        public void PStatistics_AuditWithoutStatisticsFile_IsListedButNotLoaded()
+        {
+            Start();
+            PStatistics ps = OpenStatistics(-1);
+            DataGridView sel = Ctl<DataGridView>(ps, "dataGridViewPSel");
+            Assert.Empty(Rows(sel));
+            env.Run(() => Item(ps, "tsb20").PerformClick());
+            Assert.Equal("BSP-1", sel.Rows.Cast<DataGridViewRow>().Single().Cells["NR"].Value);
+            Assert.Equal("Datei mit Statistikdaten für diese Prüfung fehlt", sel.Rows[0].Cells["P"].ToolTipText);
+            sel.Rows[0].Selected = true;
+            env.Run(() => Item(ps, "tsbPStat").PerformClick());
+            Assert.Equal("Daten von 0 ausgewählten Prüfungen wurden geladen (für 1 weitere ausgewählte Prüfungen konnten die Statistikdateien nicht geladen werden)", Ctl<Label>(ps, "labelStat").Text);
+            Ctl<CheckBox>(ps, "checkBoxStatFileOnly").Checked = true;
+            Assert.Empty(Rows(sel));
+        }
+
+        [Fact]
+        public void PQuery_FindsAnswersInTheEncryptedFindingFiles()
+        {
+            OpenAudit();
+            Assert.True(RunContext.CryptMode);
+            PStatistics ps = OpenStatistics(0);
+            Modal<PQuery>(() => Item(ps, "tsbPSearch").PerformClick(), q =>
+            {
+                Assert.Equal("Eingelesen wurden 1 Checklisten für 1 ausgewählte Prüfungen. Daraus wurden 3 Rubriken mit 4 Fragen ausgelesen.", Ctl<Label>(q, "labelInfo").Text);
+                Assert.Equal("Wirtschaftliche Verhältnisse", Ctl<ComboBox>(q, "comboBoxR").Text);
+                Ctl<ComboBox>(q, "comboBoxF").SelectedIndex = 0;
+                Click(q, "buttonSearch");
+                DataGridViewRow r = Ctl<DataGridView>(q, "dataGridViewR").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new object[] { "R-1", "Müller Gruppe", "Nein", "Ja", "Unterlagen fehlen" }, new[] { "CPNR", "CRVNAME", "CJNI", "CFS", "CTEXT" }.Select(c => r.Cells[c].Value));
+            });
+        }
+
+        [Fact]
+        public void RepEdit_FromStatistics_SavesDefinitionAndCopiesReport()
+        {
+            PStatistics ps = ShowStatistics();
+            Modal<RepEdit>(() => Item(ps, "tsbRep").PerformClick(), f =>
+            {
+                Assert.False(Ctl<Button>(f, "buttonGen").Enabled);
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 0;
+                Assert.True(Ctl<Button>(f, "buttonGen").Enabled);
+                Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
+                Click(f, "buttonAdd");
+                Ctl<ComboBox>(f, "comboBox1").Text = "Obligo";
+                Click(f, "buttonSave");
+                Click(f, "buttonGen");
+            });
+            Assert.Contains("\tR-1\tPrüfung R-1\t4\t", Clipboard.GetText());
+            string user = AppConfig.AppCfg.AppUserList[AppConfig.AppCfg.CurrentUserNr].UserID;
+            Assert.Contains("Rep=Obligo|0|", File.ReadAllText(Path.Combine(env.Master, "Benutzerdaten", user + ".rep"), Encoding.Default));
+        }
+
+        [Fact]
+        public void GRepDesign_FromStatistics_SavesDesignAndExportsHtmlOnOk()
+        {
+            File.WriteAllText(Path.Combine(dsg, "Liste.lst"), "[Reportdesign]\r\n");
+            PStatistics ps = ShowStatistics();
+            AppConfig.AppCfg.LastGRepTool = 2;
+            bool closed = false;
+            Modal<GRepDesign>(() => Item(ps, "tsbRep").PerformClick(), f =>
+            {
+                Ctl<ComboBox>(f, "comboBox1").SelectedIndex = 1;
+                Click(f, "buttonDesign");
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
+                f.FormClosing += (s, e) => closed = true;
+                Click(f, "buttonOK");
+            });
+            Assert.True(closed);
+            string lst = File.ReadAllText(Path.Combine(dsg, "Liste.lst"));
+            Assert.Contains("[Tabelle Summierte Daten der ausgewählten Prüfungen]\nPrüfungsnummer\nPrüfungstitel\nEngagements\n", lst.Replace("\r", ""));
+            Assert.Contains("<tr><td>R-1</td><td>Prüfung R-1</td><td>4</td>", File.ReadAllText(Path.Combine(rep, "Liste.htm")));
+        }
+
+        [Fact]
+        public void ERepDesign_FromAudit_SavesDesignAndExportsPdfOfSelectedEngagement()
+        {
+            File.WriteAllText(Path.Combine(dsg, "Kurzbericht.lst"), "[Reportdesign]\r\n");
+            Audit au = OpenAudit();
+            TreeView tv = Ctl<TreeView>(au, "treeView1");
+            tv.SelectedNode = tv.Nodes.Find("WE#2", true)[0];
+            AppConfig.AppCfg.LastERepTool = 2;
+            Modal<ERepDesign>(() => Item(au, "tsbERep").PerformClick(), f =>
+            {
+                Assert.Equal(new[] { 1 }, Ctl<ListBox>(f, "listBoxE").SelectedIndices.Cast<int>());
+                Ctl<ComboBox>(f, "comboBox1").SelectedIndex = 1;
+                Click(f, "buttonDesign");
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 1;
+                Click(f, "buttonGen");
+            });
+            Assert.Contains("[Tabelle Checkliste]", File.ReadAllText(Path.Combine(dsg, "Kurzbericht.lst")));
+            string file = Directory.GetFiles(rep).Single();
+            Assert.Equal("_" + rkData.rkDaten.rkObjList[1][2].DisplayName + "_.pdf", Path.GetFileName(file));
+            string pdf = File.ReadAllText(file, Encoding.GetEncoding(28591));
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("(WE-Nummer: 2000) '", pdf);
+        }
+
+        [Fact]
+        public void ERepEdit_FromAudit_SavesReportAndPreviewsHtmlInManager()
+        {
+            Audit au = OpenAudit();
+            TreeView tv = Ctl<TreeView>(au, "treeView1");
+            tv.SelectedNode = tv.Nodes.Find("WE#2", true)[0];
+            string[] files = null;
+            env.Reply = DialogResult.Yes;
+            Modal<ERepEdit>(() => Item(au, "tsbERep").PerformClick(), f =>
+            {
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
+                Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
+                Click(f, "buttonAdd");
+                Ctl<ComboBox>(f, "comboBox1").Text = "Kurz";
+                Click(f, "buttonSave");
+                // Saving refills the dialog: the output has to be chosen again.
+                Assert.False(Ctl<Button>(f, "buttonGen").Enabled);
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
+                When(x => x.GetType().Name == "DialogForm", x => x.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+                When(x => x is ERepManager, x => { files = Ctl<ListBox>(x, "listBoxFiles").Items.Cast<string>().ToArray(); x.Close(); });
+                Click(f, "buttonGen");
+            });
+            Assert.Equal(new[] { "_" + rkData.rkDaten.rkObjList[1][2].DisplayName + "_.htm" }, files);
+            Assert.Contains("<H3>Sicherheiten</H3>", File.ReadAllText(Path.Combine(rep, files[0]), Encoding.Default));
+            string user = AppConfig.AppCfg.AppUserList[AppConfig.AppCfg.CurrentUserNr].UserID;
+            Assert.Contains("ERep=Kurz|0|1|CHK#1|CHK#2|CHK#3", File.ReadAllText(Path.Combine(env.Master, "Benutzerdaten", user + ".rep"), Encoding.Default));
+        }
+    }
+}
