@@ -1259,7 +1259,7 @@ namespace PRILARIX.RK
             {
                 if (dataGridView1.SelectedRows[0].Tag != null)
                 {
-                    if (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= DEF.PPSTATUSAUD && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status < DEF.PPSTATUSEND) rkData.rkDaten.WriteSuchInfo();
+                    if (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= DEF.PPSTATUSAUD && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status < DEF.PPSTATUSEND) { rkData.rkDaten.WriteSuchInfo(); rkData.rkDaten.WriteStatInfo(); }
                     Context.RunContext.MDIMain.CloseMDIChildren();
                     rkData.rkDaten.CurrentPP = Context.RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
                     if (CheckDataFiles(rkData.rkDaten.CurrentPP))

@@ -40,6 +40,7 @@ namespace PRILARIX.RK.Tests
             RunContext.ExitApp = 0;
             RunContext.MDIDataSel = null;
             RunContext.MDIAudit = null;
+            RunContext.MDIPStat = null;
             RunContext.OpenPP = "";
             AppConfig.AppCfg.LastPPNr = 0;
             rkData.rkDaten.CurrentPP = 0;
