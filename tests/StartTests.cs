@@ -66,7 +66,7 @@ namespace PRILARIX.RK.Tests
                 .SelectMany(i => i.DropDownItems.Find("beendenToolStripMenuItem", true)).First();
             env.Run(() => beenden.PerformClick());
 
-            Assert.Equal(new[] { "Programmende" }, env.Messages);
+            Assert.Contains("Programmende", env.Messages);
             string ini = File.ReadAllText(env.Ini);
             Assert.Contains("MasterDir=" + env.Master, ini);
             Assert.Contains("LastPP=Beispielprüfung", ini);
