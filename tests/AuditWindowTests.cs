@@ -42,6 +42,7 @@ namespace PRILARIX.RK.Tests
             ApplicationData.AppData.IniFileName = Path.Combine(dir, "rk.ini");
             File.WriteAllText(ApplicationData.AppData.IniFileName, "[UserSettings]\r\nMasterDir=" + dir + "\r\n");
             AppConfig.AppCfg.ReadHelpResources();
+            rkData.rkDaten.CurrentPP = 0; // no audit of an earlier test while the main window opens
             main = new MDIParent();
             RunContext.MDIMain = main;
             main.Show();

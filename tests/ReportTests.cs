@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -19,6 +20,7 @@ namespace PRILARIX.RK.Tests
     {
         private readonly TestEnv env = new TestEnv();
         private readonly string rep, dsg;
+        private readonly List<Timer> timers = new List<Timer>();
         private MDIParent main;
 
         // Reports and report designs go to folders of their own (settings StdRepDir, Std*DesignDir).
@@ -32,6 +34,7 @@ namespace PRILARIX.RK.Tests
 
         public void Dispose()
         {
+            timers.ForEach(t => t.Dispose());
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (!(f is MDIParent)) f.Dispose();
             RunContext.MDIAudit = null;
@@ -54,9 +57,10 @@ namespace PRILARIX.RK.Tests
             g.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray();
 
         // Acts once on the first visible form that matches, from a timer (for nested modal dialogs).
-        private static void When(Func<Form, bool> match, Action<Form> act)
+        private void When(Func<Form, bool> match, Action<Form> act)
         {
             Timer t = new Timer { Interval = 100 };
+            timers.Add(t);
             t.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
@@ -138,7 +142,6 @@ namespace PRILARIX.RK.Tests
 
         private PStatistics OpenStatistics(int row)
         {
-            if (Item(main, "tsbPStat") == null) throw new Exception("DIAG disposed=" + main.IsDisposed + " visible=" + main.Visible + " exit=" + RunContext.ExitApp + " msgs=" + string.Join("|", env.Messages) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Visible)));
             env.Run(() => Item(main, "tsbPStat").PerformClick());
             PStatistics ps = RunContext.MDIPStat;
             if (row >= 0) Ctl<DataGridView>(ps, "dataGridViewPSel").Rows[row].Selected = true;
