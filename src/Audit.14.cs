@@ -294,12 +294,12 @@ namespace PRILARIX.RK
             if (e.RowIndex == -1)
                 return;
             DataGridView dg = dataGridViewSIZ_KTO;
-            // Only rows tagged "OBJ#type#nr" open the detail dialog; other tags are ignored.
+            // Only rows tagged "OBJ#type#nr#row" open the detail dialog; other tags are ignored.
             if (dg.Rows[e.RowIndex].Tag != null)
             {
                 string tag = dg.Rows[e.RowIndex].Tag == null ? "NULL" : dg.Rows[e.RowIndex].Tag.ToString();
                 string[] parts = tag.Split('#');
-                if (parts.Length == 3)
+                if (parts.Length == 4)
                 {
                     if (parts[0] == "OBJ")
                     {

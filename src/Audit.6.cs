@@ -503,6 +503,12 @@ namespace  PRILARIX.RK
 
         public void UpdateTreeNodeCount(TreeView tv)
         {
+            // The count DisplayTree appends to each top-level caption is written anew.
+            foreach (TreeNode n in tv.Nodes)
+            {
+                int p = n.Text.LastIndexOf(" (");
+                if (p != -1) n.Text = n.Text.Substring(0, p) + " (" + n.Nodes.Count.ToString() + ")";
+            }
         }
 
 

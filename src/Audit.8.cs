@@ -1143,8 +1143,10 @@ nach '{destSubDir}'", @"Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         yesno = MessageBox.Show(msg, SenderName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (yesno == DialogResult.Yes)
                         {
-                            // QS is cleared and the checklist data is saved before the node and
-                            // the file are moved.
+                            // Reopening clears Closed, ClosedBy and QS. The checklist data is saved
+                            // before the node and the file are moved.
+                            rkData.rkDaten.rkWEList[act].Closed = false;
+                            rkData.rkDaten.rkWEList[act].ClosedBy = @"";
                             rkData.rkDaten.rkWEList[act].QS = @"";
                             rkData.rkDaten.SaveChkData(act);
                             tn = treeView1.Nodes["NX#0"].Nodes[help[4]];

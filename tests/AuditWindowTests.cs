@@ -101,6 +101,7 @@ namespace PRILARIX.RK.Tests
             if (RunContext.MDIAudit != null) RunContext.MDIAudit.Close();
             main?.Dispose();
             RunContext.MDIMain = null;
+            RunContext.MDIAudit = null;
             RunContext.WorkVz = oldWorkVz;
             ApplicationData.AppData.IniFileName = oldIni;
             rkData.rkDaten.CurrentPP = 0;

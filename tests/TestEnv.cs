@@ -99,6 +99,8 @@ namespace PRILARIX.RK.Tests
                 if (!m.IsDisposed) m.Dispose();
             }
             RunContext.MDIMain = null;
+            RunContext.MDIAudit = null;
+            RunContext.MDIDataSel = null;
             RunContext.RunMode = RunModes.Gui;
             RunContext.DefaultUserIni = RunContext.WorkVz = RunContext.LogVz = RunContext.LogFileName = "";
             RunContext.WorkMode = 2;
