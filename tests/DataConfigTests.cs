@@ -40,6 +40,7 @@ namespace PRILARIX.RK.Tests
             for (int i = 0; i < pp.SettingsList.Length; i++) pp.SettingsList[i] = "";
             rkData d = rkData.rkDaten;
             d.ChkAttribList = new string[0];    // no checklists read
+            d.ChkTopicAnz = 0;
             d.ppList = new PrüfProjekt[] { null, pp };
             d.ppCount = 1;
             d.CurrentPP = 1;

@@ -365,6 +365,21 @@ namespace PRILARIX.RK.Tests
             Assert.Equal(new[] { "1000|Müller Gruppe|" + OBJ.ShortName[2] + ".Obligo" }, hits);
         }
 
+        [Fact]
+        public void OpenAuditInWork_WithoutSelection_AskedYes_OpensAuditWindow()
+        {
+            Start();
+            rkData.rkDaten.ppList[1].Status = 40;
+            rkData.rkDaten.WritePrüfInfo(ref rkData.rkDaten.ppList[1]);
+            env.Reply = DialogResult.Yes;
+            OpenFromList();
+
+            Assert.Contains("Prüfung öffnen", env.Messages);
+            Assert.True(Directory.Exists(Path.Combine(env.Master, "_BSP-1", "PrüfungsDaten")));
+            Assert.Equal(ClWorkModes.Online, rkData.rkDaten.CurrentWorkMode);
+            Assert.IsType<Audit>(main.ActiveMdiChild);
+        }
+
         // Selects the settings node of entry name in the tree, as a click on it does.
         static void SelectSetting(ProgSettings ps, string name)
         {

@@ -35,8 +35,9 @@ namespace PRILARIX.RK.Tests
         /// <summary>Program.Main with these arguments (e.g. "/b", "/u:" + Ini).</summary>
         public void Main(params string[] args)
         {
-            // What earlier tests in this process leave behind: an open audit, InitSecurity's
-            // permissions in PermList, and ApplicationData, which takes /u: only when first touched.
+            // What earlier tests in this process leave behind: an open audit, the panels shown of
+            // another audit's config, InitSecurity's permissions in PermList, and ApplicationData,
+            // which takes /u: only when first touched.
             RunContext.ExitApp = 0;
             RunContext.MDIDataSel = null;
             RunContext.MDIAudit = null;
@@ -45,6 +46,7 @@ namespace PRILARIX.RK.Tests
             AppConfig.AppCfg.LastPPNr = 0;
             rkData.rkDaten.CurrentPP = 0;
             AppConfig.AppCfg.PermAnz = 0;
+            AppConfig.AppCfg.AuditDisplayPanelAnz = new int[6];
             ApplicationData.AppData.ExitCleanupDone = 0;
             ApplicationData.AppData.IniFileName = Ini;
             MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
