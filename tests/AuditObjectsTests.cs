@@ -309,6 +309,19 @@ namespace PRILARIX.RK.Tests
         }
 
         [Fact]
+        public void AssignedAndClosedEngagements_KeepTheirFolderWhenTheFilesAreReadAgain()
+        {
+            Menu("WE#1", "RELEASE");
+            Menu("WE#1", "ASSIGN");
+            Menu("WE#2", "CLOSE");
+            Run(() => Tsb("tsbF5").PerformClick());
+            Assert.Equal("pr1", d.rkWEList[1].Zuordnung);
+            Assert.NotNull(Folder("NP#1").Nodes["WE#1"]);
+            Assert.True(d.rkWEList[2].Closed);
+            Assert.NotNull(Folder("NX#0").Nodes["WE#2"]);
+        }
+
+        [Fact]
         public void DragClosedEngagementOnAuditor_ReopensItForHim()
         {
             Menu("WE#1", "CLOSE");

@@ -180,7 +180,7 @@ namespace PRILARIX.RK.Data
                     wordImported[weNr] = FileStatus[fNr] != null;
                     Debug.Print("WE " + weNr.ToString() + " einlesen: " + files[fNr]);
                     string subDirectory = Path.GetDirectoryName(files[fNr]).Substring(path.Length);
-                    if (subDirectory.StartsWith("\\")) subDirectory = subDirectory.Substring(1);
+                    if (subDirectory.StartsWith("\\") || subDirectory.StartsWith("/")) subDirectory = subDirectory.Substring(1);
                     rkWEList[weNr] = new rkWE();
                     rkWEList[weNr].BText = new string[btrowsplit.Length];
                     for (int i = 0; i < btrowsplit.Length;i++)
