@@ -249,10 +249,14 @@ namespace PRILARIX.RK
         MessageBox.Show("Das Verzeichnis '"+DirName+"' existiert nicht.","Verzeichnis öffnen",MessageBoxButtons.OK,MessageBoxIcon.Error);
     }
     /// <summary>
-    /// The loop ends only when every Close call actually removes the child from MdiChildren.
+    /// Closes every child window with its own closing code. Under Mono a modal dialog (the audit list)
+    /// disables the other windows, and a disabled window ignores Close(): they are enabled for it.
     /// </summary>
     public void CloseMDIChildren() {
-      while (this.MdiChildren.Length!=0) MdiChildren[0].Close();
+      bool enabled=this.Enabled;
+      this.Enabled=true;
+      while (this.MdiChildren.Length!=0) { MdiChildren[0].Enabled=true; MdiChildren[0].Close(); }
+      this.Enabled=enabled;
     }
     private void tsbSettings_Click(object sender, EventArgs e) {
       ProgSettings ps=new ProgSettings();

@@ -380,6 +380,23 @@ namespace PRILARIX.RK.Tests
             Assert.IsType<Audit>(main.ActiveMdiChild);
         }
 
+        [Fact]
+        public void OpenAudit_WhileWindowOfLastAuditIsOpen_ClosesItAndOpensTheNewOne()
+        {
+            Start();
+            OpenFromList();
+            Form old = main.ActiveMdiChild;
+            Assert.IsType<DataSelection>(old);
+
+            rkData.rkDaten.ppList[1].Status = 40;
+            rkData.rkDaten.WritePrüfInfo(ref rkData.rkDaten.ppList[1]);
+            env.Reply = DialogResult.Yes;
+            OpenFromList();
+
+            Assert.True(old.IsDisposed);
+            Assert.IsType<Audit>(Assert.Single(main.MdiChildren));
+        }
+
         // Selects the settings node of entry name in the tree, as a click on it does.
         static void SelectSetting(ProgSettings ps, string name)
         {
