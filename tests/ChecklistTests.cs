@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -36,7 +37,7 @@ namespace PRILARIX.RK.Tests
 
         internal static T Ctl<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        internal static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         internal static ToolStripItem Item(Form f, string name) =>
             All(f).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
@@ -71,6 +72,20 @@ namespace PRILARIX.RK.Tests
             }
             if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
             Assert.True(done, typeof(T).Name + " not opened");
+        }
+
+        [DllImport("__Internal")]
+        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        // Runs a as if started as RK.exe in the build output, so that the program finds the files
+        // shipped beside it (Mono's Application.StartupPath is the folder of the first command line
+        // argument, under the test host the host's).
+        internal static void BesideRK(Action a)
+        {
+            string[] args = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RK.exe") });
+            try { a(); }
+            finally { mono_runtime_set_main_args(args.Length, args); }
         }
 
         // Types text into a grid cell as a user does, so that CellEndEdit runs.
@@ -275,6 +290,31 @@ namespace PRILARIX.RK.Tests
             Assert.StartsWith("[Info]", lines[1]);
             Assert.EndsWith("|CSV-Import", lines[1]);
             Assert.Equal(q, lines.Skip(2));
+        }
+
+        [Fact]
+        public void ChkListMgmt_HtmlExportFillsTemplate()
+        {
+            AppConfig.AppCfg.SetEntry("UserSettings", "StdRepDir", env.Dir);
+            ChkListMgmt m = new ChkListMgmt();
+            m.Show();
+            Ctl<DataGridView>(m, "dataGridView1").Rows[0].Selected = true;
+            using (Timer t = new Timer { Interval = 100 })
+            {
+                // The folder dialog, offering StdRepDir, is confirmed.
+                t.Tick += (s, e) =>
+                {
+                    Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                    if (d == null) return;
+                    t.Stop();
+                    All(d).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                };
+                t.Start();
+                BesideRK(() => env.Run(() => Click(m, "tsbHtml")));
+            }
+            Assert.Equal("Checklisten exportieren", env.Messages.Single());
+            Assert.Contains("<FONT CLASS=SEGMENT>1. Wirtschaftliche Verhältnisse</FONT>", File.ReadAllText(Path.Combine(env.Dir, "Engagementprüfung.htm"), Encoding.Default));
+            m.Close();
         }
 
         [Fact]

@@ -228,6 +228,24 @@ namespace PRILARIX.RK.Tests
         }
 
         [Fact]
+        public void RepEdit_FromStatistics_WritesHtmlReportFromTemplate()
+        {
+            PStatistics ps = ShowStatistics();
+            env.Reply = DialogResult.No;
+            ChecklistTests.BesideRK(() => Modal<RepEdit>(() => Item(ps, "tsbRep").PerformClick(), f =>
+            {
+                Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
+                Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
+                Click(f, "buttonAdd");
+                When(x => x.GetType().Name == "DialogForm", x => ChecklistTests.All(x).OfType<Button>().First(b => b.Text == "Save").PerformClick());
+                Click(f, "buttonGen");
+            }));
+            Assert.Equal("HTML-Report erzeugt", env.Messages.Last());
+            string htm = File.ReadAllText(Path.Combine(rep, "Report.htm"), Encoding.Default);
+            Assert.Contains(">R-1</TD>", htm);
+        }
+
+        [Fact]
         public void GRepDesign_FromStatistics_SavesDesignAndExportsHtmlOnOk()
         {
             File.WriteAllText(Path.Combine(dsg, "Liste.lst"), "[Reportdesign]\r\n");

@@ -281,11 +281,13 @@ namespace PRILARIX.RK.Data
         }
 
         /// <summary>
-        /// The test-wide placeholders are always replaced. The WE-related ones are replaced only
-        /// when weNr &gt; 0, otherwise they stay in the text unchanged.
+        /// The test-wide placeholders are replaced whenever an audit is open. The WE-related ones
+        /// are replaced only when weNr &gt; 0, otherwise they stay in the text unchanged.
         /// </summary>
         public string ResolveRBVars(string s, int weNr)
         {
+            // No audit is open for the statistics window's reports: nothing to replace.
+            if (rkDaten.CurrentPP == 0) return s;
             //Variablen in Report-Baustein ersetzen
             s = s.Replace("{PPNR}", rkDaten.ppList[rkDaten.CurrentPP].Nr);
             s = s.Replace("{PPNAME}", rkDaten.ppList[rkDaten.CurrentPP].Name);
