@@ -286,7 +286,7 @@ namespace PRILARIX.RK.Data
         /// </summary>
         public string ResolveRBVars(string s, int weNr)
         {
-            // No audit is open for the statistics window's reports: nothing to replace.
+            // With no audit open (as for the statistics window's reports) there is nothing to replace.
             if (rkDaten.CurrentPP == 0) return s;
             //Variablen in Report-Baustein ersetzen
             s = s.Replace("{PPNR}", rkDaten.ppList[rkDaten.CurrentPP].Nr);
