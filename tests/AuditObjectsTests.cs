@@ -38,30 +38,19 @@ namespace PRILARIX.RK.Tests
             AuditWindowTests.CloseAudit(main, dir);
         }
 
-        // The audit gets a data configuration with all object levels, a collateral panel and an account
-        // list: W1 "Kunde 1" > KNE N1 > PE P1 > account K1 (Zusage 1000) with collateral S1 (value 800),
-        // W2 "Kunde 2" > KNE N2; both engagements assigned to pr1 and saved unencrypted. pr1 may release,
-        // take, reopen and clean up.
+        // The audit gets the shipped data configuration (src/rk.cfg) with all object levels and its
+        // panels: W1 "Kunde 1" > KNE N1 > PE P1 > account K1 (Zusage and Inanspruchnahme 1000) with
+        // collateral S1 (value 800), W2 "Kunde 2" > KNE N2; both engagements assigned to pr1 and saved
+        // unencrypted. pr1 may release, take, reopen and clean up.
         private static void SetUp()
         {
             Grant("WERELEASE", "WEGRAB", "WEREOPEN", "WECLEANUP");
             RunContext.CryptMode = false;
-            File.WriteAllLines(Path.Combine(d.ppList[1].Path, "rk.cfg"), new[] {
-                "KEYWE=WE_NR", "KEYWENAME=WE_NAME", "KEYKNE=KNE_NR", "KEYKNENAME=KNE_NAME", "KEYPE=PE_NR", "KEYPENAME=PE_NAME",
-                "KEYKTO=KTO_NR", "KEYSI=SI_NR", "KEYSINAME=SI_NAME",
-                "DCOL=WE_NR|T|WE|WE-Nummer", "DCOL=WE_NAME|T|WE|Name", "DCOL=KNE_NR|T|KNE|KNE-Nummer", "DCOL=KNE_NAME|T|KNE|Kreditnehmer",
-                "DCOL=PE_NR|T|PE|Personennummer", "DCOL=PE_NAME|T|PE|Person", "DCOL=KTO_NR|T|KTO|Kontonummer|KTONR",
-                "DCOL=KTO_ZUSAGE|W|KTO|Zusage|ZUSAGE", "DCOL=SI_NR|T|SI|Sicherheit", "DCOL=SI_NAME|T|SI|Bezeichnung",
-                "DCOL=SI_WERT|W|SI|Wert|SIWERT", "DCOL=SI_GP|W|SI|Grundpfandrecht|ST0", "DCOL=SI_BUE|W|SI|Bürgschaft|ST1",
-                "PANEL=WE|ALLG|Allgemein|||", "PANEL=WE|SIZUORD|Sicherheiten|||",
-                "ENTRY=KTOCOLS|KTONR", "ENTRY=SITYPES|Grundpfandrecht|Bürgschaft", "ENTRY=SITYPECALC|{SI_WERT}|{SI_WERT}",
-                "ENTRY=SITYPECOLS|ST0|ST1", "ENTRY=SICOLS|SIWERT", "ENTRY=ZUSAGE|ZUSAGE", "ENTRY=IA|ZUSAGE",
-                "PANEL=WE|KONTEN|Konten|||", "ENTRY=OBJLIST|KTO" }, Encoding.Default);
+            File.Copy(Path.Combine(TestEnv.Root, "src", RunContext.CFGFILENAME), Path.Combine(d.ppList[1].Path, RunContext.CFGFILENAME));
             string[] settings = d.ppList[1].SettingsList;
             for (int i = 0; i < settings.Length; i++) settings[i] = settings[i] ?? "";
             d.ReadDataConfig();
-            AppConfig.AppCfg.AuditDisplayPanelAnz[1] = 3;
-            AppConfig.AppCfg.AuditDisplayPanel[1] = new[] { 0, 1, 2, 3 };
+            AppConfig.AppCfg.ReadDisplaySettings();
             for (int t = 0; t < 6; t++)
             {
                 d.rkObjList[t] = new rkObj[1];
@@ -76,8 +65,8 @@ namespace PRILARIX.RK.Tests
             n.AddObject(3, 2, 1, "P1", "Person 1");
             n.AddObject(4, 3, 1, "K1", "K1");
             n.AddObject(5, 4, 1, "S1", "Grundschuld");
-            d.rkObjList[4][1].Data[2] = d.rkObjList[4][1].iData[2] = "1000";
-            d.rkObjList[5][1].Data[3] = d.rkObjList[5][1].iData[3] = "800";
+            d.rkObjList[4][1].Data[2] = d.rkObjList[4][1].iData[2] = d.rkObjList[4][1].Data[3] = d.rkObjList[4][1].iData[3] = "1000";
+            d.rkObjList[5][1].Data[5] = d.rkObjList[5][1].iData[5] = "800";
             for (int i = 1; i <= 2; i++)
             {
                 d.rkWEList[i].Zuordnung = "pr1";
@@ -412,7 +401,7 @@ namespace PRILARIX.RK.Tests
         {
             ShowPanel();
             bool okEnabled = true;
-            DropOnAccount(1, f =>
+            DropOnAccount(0, f =>
             {
                 Ctl<TextBox>(f, "textBoxBew").Text = "900";
                 okEnabled = Ctl<Button>(f, "buttonOK").Enabled;

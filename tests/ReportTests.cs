@@ -102,12 +102,11 @@ namespace PRILARIX.RK.Tests
             env.Run(() => main.Show());
         }
 
-        // Audit R-1 with all engagements of the example data taken over (status 40), opened online
-        // in the audit window by a new start; engagement 1000 has a finding on the first question.
-        private Audit OpenAudit()
+        // Audit nr with all engagements of its data taken over (status 40), opened online in the
+        // audit window by a new start.
+        private Audit InWork(string nr)
         {
-            env.NewAudit("R-1", "Prüfung R-1");
-            Start("/p:R-1");
+            Start("/p:" + nr);
             rkData d = rkData.rkDaten;
             for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
             DataSelection ds = RunContext.MDIDataSel;
@@ -118,14 +117,22 @@ namespace PRILARIX.RK.Tests
             d.WritePrüfInfo(ref pp);
             ds.Close();
             main.Dispose();
-            Start("/p:R-1");
+            Start("/p:" + nr);
+            return RunContext.MDIAudit;
+        }
+
+        // Audit R-1 of the example data in work; engagement 1000 has a finding on the first question.
+        private Audit OpenAudit()
+        {
+            env.NewAudit("R-1", "Prüfung R-1");
+            Audit au = InWork("R-1");
+            rkData d = rkData.rkDaten;
             CheckListAnswer a = d.rkObjList[1][1].chkListAns[1];
             a.jni = 2;
             a.Feststellung = true;
             a.Data = "Unterlagen fehlen";
             d.SaveChkData(1);
-            RunContext.MDIAudit.CalcCheckListStatsWE(0);
-            return RunContext.MDIAudit;
+            return au;
         }
 
         // The statistics of R-1 as a later start shows them, R-1 selected and its data loaded.
@@ -160,6 +167,31 @@ namespace PRILARIX.RK.Tests
             env.Run(() => ps.PStatButtonList.Skip(1).First(b => (string)b.Tag == "FLIST").PerformClick());
             Assert.Equal(new[] { "R-1|Prüfung R-1|1000|Müller Gruppe|Wirtschaftliche Einheit|1000|Müller Gruppe|Wirtschaftliche Verhältnisse|Liegen aktuelle Unterlagen zu den wirtschaftlichen Verhältnissen vor?|Nein||||" },
                 Rows(Ctl<DataGridView>(ps, "dataGridViewPStat")));
+        }
+
+        // The README example in work: a folder shows the engagement list, an engagement its data and
+        // text, its accounts and its collateral; the program's end writes the statistics.
+        [Fact]
+        public void ExampleAudit_InWork_ShowsItsPanels_AndProgramEndWritesStatistics()
+        {
+            Audit au = InWork("BSP-1");
+            TreeView tv = Ctl<TreeView>(au, "treeView1");
+            ToolStrip bar = Ctl<ToolStrip>(au, "toolStripData1");
+            ToolStripItem[] buttons() => bar.Items.Cast<ToolStripItem>().Where(i => i.Tag != null).ToArray();
+            DataGridView list = Ctl<DataGridView>(au, "dataGridViewObjList");
+            tv.SelectedNode = tv.Nodes["NA#0"];
+            Assert.Equal(new[] { "Engagementliste" }, buttons().Select(b => b.Text));
+            Assert.Equal(4, list.Rows.Count);
+            tv.SelectedNode = tv.Nodes["NA#0"].Nodes["WE#1"];
+            Assert.Equal(new[] { "Allgemein", "Konten", "Sicherheiten" }, buttons().Select(b => b.Text));
+            Assert.Equal(new[] { "Entwurf", "Anmerkungen" }, Ctl<ToolStrip>(au, "toolStripTxt").Items.Cast<ToolStripItem>().Where(i => i.Tag != null).Select(i => i.Text));
+            env.Run(() => buttons()[1].PerformClick());
+            Assert.Equal(new[] { "100111", "100211" }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["C1"].Value));
+            env.Run(() => buttons()[2].PerformClick());
+            Assert.Equal(new[] { "Grundschuld Gewerbehof", "Bürgschaft Hans Müller" }, Ctl<DataGridView>(au, "dataGridViewSIZ_SI").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["CSI0"].Value));
+            env.Reply = DialogResult.Yes;
+            env.Run(() => main.Close());
+            Assert.True(File.Exists(Path.Combine(env.Master, "_BSP-1", DEF.STATINFOFILENAME)));
         }
 
         [Fact]

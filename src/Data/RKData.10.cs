@@ -164,6 +164,8 @@ namespace PRILARIX.RK.Data
             Context.RunContext.MDIMain.Cursor = Cursors.WaitCursor;
             try
             {
+                // Antworten und Feststellungen je Engagement zählt das Prüfungsfenster: vor dem Schreiben neu zählen
+                Context.RunContext.MDIAudit?.CalcCheckListStatsWE(0);
                 /*--------- output: */
                 #region Output
                 string cons1 = rkDaten.ppList[rkDaten.CurrentPP].SettingsList[3];
