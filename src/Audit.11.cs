@@ -220,12 +220,15 @@ namespace PRILARIX.RK
         {
             WinData.MDIData.SetWinSize(this, 1000,700);
             labelSelObj.Left = panelBase.Left + toolStripTree.Width;
+            string openNode = Context.RunContext.OpenNode;
             try
             {
                 InitPanels();
 
             }
             catch { }
+            // InitPanels builds the tree already; the node to open is kept for the build below.
+            Context.RunContext.OpenNode = openNode;
             // The check fires when the active user count exceeds LizUsersTechLimit, but only if
             // LizUsersLizLimit is non-zero.
             if (Context.RunContext.LizUsersLizLimit != 0 &&

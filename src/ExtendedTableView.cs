@@ -26,7 +26,13 @@ namespace PRILARIX.RK
             DataGridView dgv = dataGridView1;
             if (CustomDGV != null)
             {
-                foreach (DataGridViewColumn c in CustomDGV.Columns) dgv.Columns.Add((DataGridViewColumn)c.Clone());
+                // Under Mono a clone shares the header cell with the column of the audit window; it gets a copy of its own.
+                foreach (DataGridViewColumn c in CustomDGV.Columns)
+                {
+                    DataGridViewColumn n = (DataGridViewColumn)c.Clone();
+                    n.HeaderCell = (DataGridViewColumnHeaderCell)c.HeaderCell.Clone();
+                    dgv.Columns.Add(n);
+                }
                 foreach (DataGridViewRow r in CustomDGV.Rows)
                 {
                     if (r.IsNewRow) continue;

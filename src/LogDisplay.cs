@@ -58,7 +58,7 @@ namespace PRILARIX.RK
                 int len = RunContext.String2Int(Encoding.ASCII.GetString(raw, pos + 6, 10));
                 byte[] b = new byte[len];
                 Buffer.BlockCopy(raw, pos + 16, b, 0, len);
-                sb.Append(RunContext.Decrypt(b).TrimEnd('\0'));
+                sb.AppendLine(RunContext.Decrypt(b).TrimEnd('\0', '\r', '\n'));
                 pos += 16 + len;
             }
             return sb.ToString();

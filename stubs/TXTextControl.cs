@@ -75,6 +75,9 @@ namespace TXTextControl
             // Mono's RichTextBox ends the RTF with a \par that its own reader turns into an extra empty line.
             int end = s.LastIndexOf(@"\par");
             if (Type.GetType("Mono.Runtime") != null && end >= 0 && s.Substring(end + 4).Trim() == "}") s = s.Remove(end, 4);
+            // Its writer garbles a run holding \, { or } (escapes them over its \'xx escapes, and not to the end): such text is written here, as plain RTF.
+            if (Type.GetType("Mono.Runtime") != null && Text.IndexOfAny(new[] { '\\', '{', '}' }) >= 0)
+                s = @"{\rtf1\ansi " + string.Concat(Text.Select(c => c == '\n' ? @"\par " : c == '\t' ? @"\tab " : c == '\\' || c == '{' || c == '}' ? "\\" + c : c > 127 ? @"\u" + (short)c + "?" : c.ToString())) + "}";
         }
 
         // Sets the tab stops of the table at the caret to one column width.

@@ -145,7 +145,7 @@ namespace PRILARIX.RK.Tests
         }
 
         [Fact]
-        public void LogDisplay_ShowsProgramLogAndDecryptsAuditLog()
+        public void LogDisplay_ShowsProgramLogAndDecryptsAuditLogARecordALine()
         {
             SetUpAudit();
             RunContext.LogVz = Path.Combine(dir, "Logs");
@@ -164,9 +164,9 @@ namespace PRILARIX.RK.Tests
             Assert.Equal(2, cb.Items.Count);
             Assert.Contains("Programmstart", Ctl<TextBox>(f, "textBoxLog").Text);
             cb.SelectedIndex = 1;
-            string text = Ctl<TextBox>(f, "textBoxLog").Text;
-            Assert.Contains("W1 - Kunde|CHK1|Frage 1|ja", text);
-            Assert.Contains("W2 - Kunde|CHK1|Frage 2|nein", text);
+            string[] lines = Ctl<TextBox>(f, "textBoxLog").Lines;
+            Assert.EndsWith("|W1 - Kunde|CHK1|Frage 1|ja", lines[0]);
+            Assert.EndsWith("|W2 - Kunde|CHK1|Frage 2|nein", lines[1]);
             f.Close();
         }
 

@@ -253,6 +253,44 @@ namespace PRILARIX.RK.Tests
             Assert.Equal("Bericht zu Kunde 2", RunContext.rtf2text(rkData.rkDaten.rkWEList[2].BText[0]).Trim());
         }
 
+        [Fact]
+        public void EngagementText_WithBracesAndUmlautsUnchangedAfterATopicSwitch()
+        {
+            Audit audit = OpenAudit(out main, out dir, () =>
+            {
+                rkData.rkDaten.ppList[1].SettingsList[5] = "Bericht;Sicherheiten";
+                rkData.rkDaten.rkWEList[2].BText = new[] { RunContext.text2rtf(""), RunContext.text2rtf("") };
+                rkData.rkDaten.rkWEList[2].BTextUndo = new[] { new List<string>(), new List<string>() };
+            });
+            Tree(audit).SelectedNode = We(Tree(audit), 2);
+            TextControl tc = Ctl<TextControl>(audit, "textControl1");
+            const string text = "Grundschuld über 800.000 EUR. Rang {1} für Müller.";
+            tc.Text = text;
+            ToolStrip ts = Ctl<ToolStrip>(audit, "toolStripTxt");
+            ts.Items.Cast<ToolStripItem>().Single(i => i.Text == "Sicherheiten").PerformClick();
+            ts.Items.Cast<ToolStripItem>().Single(i => i.Text == "Bericht").PerformClick();
+            Assert.Equal(text, tc.Text);
+            rkData.rkDaten.LoadChkData();
+            Assert.Equal(text, RunContext.rtf2text(rkData.rkDaten.rkWEList[2].BText[0]));
+        }
+
+        [Fact]
+        public void List_StillPaintsAfterItsTableViewWasClosed()
+        {
+            Audit audit = OpenAudit(out main, out dir, () => AppConfig.AppCfg.AuditPanelList[1] =
+                new AuditPanel("DATEN", 1) { ButtonName = "Daten", EntryAnz = 1, EntryTag = new[] { "LIST" }, EntryVal = new[] { "(Stammdaten::Wert)" } });
+            Tree(audit).SelectedNode = We(Tree(audit), 2);
+            DataGridView list = Ctl<DataGridView>(audit, "dataGridViewList");
+            Item(audit, "tsbTest").PerformClick();
+            ExtendedTableView view = Application.OpenForms.OfType<ExtendedTableView>().Single();
+            DataGridView shown = Ctl<DataGridView>(view, "dataGridView1");
+            Assert.Equal(list.Columns["CO"].HeaderText, shown.Columns["CO"].HeaderText);
+            Assert.Equal("Stammdaten", shown.Rows[0].Cells["CA"].Value);
+            view.Close();
+            // A header cell still owned by the closed view's grid fails the painting ("Invalid ColumnIndex").
+            using (Bitmap b = new Bitmap(list.Width, list.Height)) list.DrawToBitmap(b, new Rectangle(0, 0, list.Width, list.Height));
+        }
+
         // The audit node shows panel GESAMT with the overall text topic "Fazit".
         private static void WithOverallText()
         {

@@ -54,6 +54,30 @@ namespace PRILARIX.RK.Tests
         }
 
         [Fact]
+        public void Start_AuditAndNode_OpensAuditWithNodeSelected()
+        {
+            // Audit N-1 with all engagements of the example data taken over (status 40).
+            env.NewAudit("N-1", "Prüfung N-1");
+            env.Main("/b", "/p:N-1", "/u:" + env.Ini);
+            env.Run(() => RunContext.MDIMain.Show());
+            rkData d = rkData.rkDaten;
+            for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
+            DataSelection ds = RunContext.MDIDataSel;
+            env.Run(() => ((ToolStrip)ds.Controls.Find("toolStrip1", true)[0]).Items["tsbCalc"].PerformClick());
+            ds.FinishSelection();
+            d.ppList[d.CurrentPP].Status = DEF.PPSTATUSAUD;
+            d.WritePrüfInfo(ref d.ppList[d.CurrentPP]);
+            ds.Close();
+            RunContext.MDIMain.Dispose();
+
+            env.Main("/b", "/p:N-1", "/n:WE#2", "/u:" + env.Ini);
+            env.Run(() => RunContext.MDIMain.Show());
+
+            TreeView tv = (TreeView)RunContext.MDIAudit.Controls.Find("treeView1", true)[0];
+            Assert.Equal("WE#2", tv.SelectedNode.Name);
+        }
+
+        [Fact]
         public void Closing_AnsweredYes_WritesUserSettings()
         {
             env.Main("/b", "/u:" + env.Ini);
