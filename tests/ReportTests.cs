@@ -107,16 +107,7 @@ namespace PRILARIX.RK.Tests
         private Audit InWork(string nr)
         {
             Start("/p:" + nr);
-            rkData d = rkData.rkDaten;
-            for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
-            DataSelection ds = RunContext.MDIDataSel;
-            env.Run(() => Item(ds, "tsbCalc").PerformClick());
-            ds.FinishSelection();
-            PrüfProjekt pp = d.ppList[d.CurrentPP];
-            pp.Status = 40;
-            d.WritePrüfInfo(ref pp);
-            ds.Close();
-            main.Dispose();
+            env.TakeOverAll();
             Start("/p:" + nr);
             return RunContext.MDIAudit;
         }

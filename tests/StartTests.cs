@@ -60,15 +60,7 @@ namespace PRILARIX.RK.Tests
             env.NewAudit("N-1", "Prüfung N-1");
             env.Main("/b", "/p:N-1", "/u:" + env.Ini);
             env.Run(() => RunContext.MDIMain.Show());
-            rkData d = rkData.rkDaten;
-            for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
-            DataSelection ds = RunContext.MDIDataSel;
-            env.Run(() => ((ToolStrip)ds.Controls.Find("toolStrip1", true)[0]).Items["tsbCalc"].PerformClick());
-            ds.FinishSelection();
-            d.ppList[d.CurrentPP].Status = DEF.PPSTATUSAUD;
-            d.WritePrüfInfo(ref d.ppList[d.CurrentPP]);
-            ds.Close();
-            RunContext.MDIMain.Dispose();
+            env.TakeOverAll();
 
             env.Main("/b", "/p:N-1", "/n:WE#2", "/u:" + env.Ini);
             env.Run(() => RunContext.MDIMain.Show());

@@ -89,6 +89,23 @@ namespace PRILARIX.RK.Tests
             return p;
         }
 
+        /// <summary>
+        /// After a start with /p: that opened the data selection: all engagements taken over, the
+        /// audit set to status 40 and the main window disposed, so that the next start opens it in work.
+        /// </summary>
+        public void TakeOverAll()
+        {
+            rkData d = rkData.rkDaten;
+            for (int i = 1; i <= d.rkObjAnz[1]; i++) d.weDirectSelect[i] = true;
+            DataSelection ds = RunContext.MDIDataSel;
+            Run(() => ((ToolStrip)ds.Controls.Find("toolStrip1", true)[0]).Items["tsbCalc"].PerformClick());
+            ds.FinishSelection();
+            d.ppList[d.CurrentPP].Status = DEF.PPSTATUSAUD;
+            d.WritePrüfInfo(ref d.ppList[d.CurrentPP]);
+            ds.Close();
+            RunContext.MDIMain.Dispose();
+        }
+
         public void Dispose()
         {
             MDIParent m = RunContext.MDIMain;
