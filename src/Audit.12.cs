@@ -178,8 +178,9 @@ namespace PRILARIX.RK
 
 		private void Audit_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// Clears the global reference first, so nothing reaches this form after it is
-			// disposed.
+			// Counts the answers once more for the statistics written after this window closes,
+			// then clears the global reference, so nothing reaches this form after it is disposed.
+			CalcCheckListStatsWE(0);
 			RunContext.MDIAudit = null;
 			Dispose();
 		}

@@ -1068,6 +1068,8 @@ namespace PRILARIX.RK
         // setzt Größe etc.
         {
             WinData.MDIData.SetWinSize(this, 825, 637);
+            // The column grids and their buttons are laid out for the set size, as after a resize by the user.
+            ERepEdit_ResizeEnd(this, e);
             AppConfig.AppCfg.LastERepTool = 1;
             AppConfig.AppCfg.ShowTutorial("ERep", "Engagementreports erstellen", true);
         }

@@ -65,6 +65,8 @@ namespace PRILARIX.RK
       // Init runs after sizing, once RepDGV has been set.
       MDIData.SetWinSize(this,850, 650);
 			Init();
+      // The column grids and their buttons are laid out for the set size, as after a resize by the user.
+      RepEdit_ResizeEnd(this, e);
       AppCfg.LastGRepTool = 1;
        
       AppCfg.ShowTutorial("TRep", "Reports erstellen", true);

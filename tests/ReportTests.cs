@@ -126,10 +126,12 @@ namespace PRILARIX.RK.Tests
             return au;
         }
 
-        // The statistics of R-1 as a later start shows them, R-1 selected and its data loaded.
-        private PStatistics ShowStatistics()
+        // The statistics of R-1 as a later start shows them, R-1 selected and its data loaded; with
+        // closeAudit the audit window is closed before the program ends.
+        private PStatistics ShowStatistics(bool closeAudit = false)
         {
-            OpenAudit();
+            Audit au = OpenAudit();
+            if (closeAudit) env.Run(() => au.Close());
             env.Reply = DialogResult.Yes;
             env.Run(() => main.Close());
             Assert.True(File.Exists(Path.Combine(env.Master, "_R-1", DEF.STATINFOFILENAME)));
@@ -158,6 +160,13 @@ namespace PRILARIX.RK.Tests
             env.Run(() => ps.PStatButtonList.Skip(1).First(b => (string)b.Tag == "FLIST").PerformClick());
             Assert.Equal(new[] { "R-1|Prüfung R-1|1000|Müller Gruppe|Wirtschaftliche Einheit|1000|Müller Gruppe|Wirtschaftliche Verhältnisse|Liegen aktuelle Unterlagen zu den wirtschaftlichen Verhältnissen vor?|Nein||||" },
                 Rows(Ctl<DataGridView>(ps, "dataGridViewPStat")));
+        }
+
+        [Fact]
+        public void ProgramEnd_AfterAuditWindowWasClosed_StatisticsHoldItsAnswers()
+        {
+            PStatistics ps = ShowStatistics(closeAudit: true);
+            Assert.Equal(1, Ctl<DataGridView>(ps, "dataGridViewPStat").Rows[0].Cells["F0#Feststellungen (insgesamt)"].Value);
         }
 
         // The README example in work: a folder shows the engagement list, an engagement its data and
@@ -257,15 +266,23 @@ namespace PRILARIX.RK.Tests
             env.Reply = DialogResult.No;
             ChecklistTests.BesideRK(() => Modal<RepEdit>(() => Item(ps, "tsbRep").PerformClick(), f =>
             {
+                Assert.False(Ctl<Button>(f, "buttonAdd").Bounds.IntersectsWith(Ctl<Button>(f, "buttonRem").Bounds));
                 Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
                 Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
                 Click(f, "buttonAdd");
+                // A second level: the audits are grouped, with sums and averages above each group.
+                DataGridView levels = Ctl<DataGridView>(f, "dataGridView1");
+                levels.Rows.Add();
+                levels.Rows[0].Cells["CZ"].Value = "1 - oben";
+                levels.Rows[0].Cells["CCALC"].Value = "3 - beides";
                 When(x => x.GetType().Name == "DialogForm", x => ChecklistTests.All(x).OfType<Button>().First(b => b.Text == "Save").PerformClick());
                 Click(f, "buttonGen");
             }));
             Assert.Equal("HTML-Report erzeugt", env.Messages.Last());
             string htm = File.ReadAllText(Path.Combine(rep, "Report.htm"), Encoding.Default);
             Assert.Contains(">R-1</TD>", htm);
+            Assert.Contains("Durchschnittswerte (1)", htm);
+            Assert.DoesNotMatch("%[A-Z]+%", htm);
         }
 
         [Fact]
@@ -323,6 +340,7 @@ namespace PRILARIX.RK.Tests
             env.Reply = DialogResult.Yes;
             Modal<ERepEdit>(() => Item(au, "tsbERep").PerformClick(), f =>
             {
+                Assert.False(Ctl<Button>(f, "buttonAdd").Bounds.IntersectsWith(Ctl<Button>(f, "buttonRem").Bounds));
                 Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
                 Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
                 Click(f, "buttonAdd");

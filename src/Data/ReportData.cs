@@ -424,11 +424,11 @@ namespace PRILARIX.RK.Data
         {
             GRepNodeTable = AppCfg.GetHtmlElement("GREP_NODETABLE", 0);
             if (string.IsNullOrEmpty(GRepNodeTable))
-                GRepNodeTable = "<TABLE BORDER=1 %INDENTMARGIN%>\r\n%TABLEDEFS%\r\n%TABLEROWS%\r\n</TABLE>";
+                GRepNodeTable = "<TABLE BORDER=1 %INDENTMARGIN%>\r\n%TABLEROWS%\r\n</TABLE>";
 
             GRepAggTable = AppCfg.GetHtmlElement("GREP_AGGTABLE", 0);
             if (string.IsNullOrEmpty(GRepAggTable))
-                GRepAggTable = "<TABLE BORDER=1 %INDENTMARGIN%>\r\n%TABLEDEFS%\r\n%TABLEROWS%\r\n</TABLE>";
+                GRepAggTable = "<TABLE BORDER=1 %INDENTMARGIN%>\r\n%TABLEROWS%\r\n</TABLE>";
 
             GRepStrongText = AppCfg.GetHtmlElement("GREP_STRONGTEXT", 0).Trim(new char[] { '\r', '\n' });
             if (string.IsNullOrEmpty(GRepStrongText)) GRepStrongText = "<B>%TEXT%</B>";
@@ -1034,9 +1034,9 @@ namespace PRILARIX.RK.Data
 
                 //Summen, Durchschnittswerte in jeweilige Tabelle einarbeiten
                 SumCalc = (GrpSumRows[RNode.Level] == 1 || GrpSumRows[RNode.Level] == 3) ?
-                  AggSumT + GRepAggTable.Replace("%TABLEROWS%", SumCalc + "</TR>") : "";
+                  AggSumT + GRepAggTable.Replace("%INDENTMARGIN%", THTMLMargin).Replace("%TABLEROWS%", SumCalc + "</TR>") : "";
                 AvgCalc = (GrpSumRows[RNode.Level] == 2 || GrpSumRows[RNode.Level] == 3) ?
-                  AggAvgT + GRepAggTable.Replace("%TABLEROWS%", AvgCalc + "</TR>") : "";
+                  AggAvgT + GRepAggTable.Replace("%INDENTMARGIN%", THTMLMargin).Replace("%TABLEROWS%", AvgCalc + "</TR>") : "";
                 if (GrpSumTable[RNode.Level] == 1) result = result + SumCalc + AvgCalc;
 
                 for (int i = 0; i < RNode.cNodeAnz; i++)
