@@ -270,6 +270,7 @@ namespace PRILARIX.RK
     private ReportData GetValues ()
 		{
       DataGridView DGV = dataGridView1;
+      ApplyStandardValues();
       // The last grid row is the new-row placeholder, so it is not a level. Two filled rows plus
       // the placeholder give 2 levels.
       int GrpLevels = DGV.Rows.Count - 1;
@@ -436,6 +437,9 @@ namespace PRILARIX.RK
     public void DisplayPreview()
     {
       if (!CalcPreview) return;
+      // Under Mono the row taken over from the new-row placeholder raises no RowsAdded: its
+      // defaults are set here and before the values are read.
+      ApplyStandardValues();
 
       DataGridView DGV = dataGridView1;
       int GrpLevels = DGV.Rows.Count - 1;
@@ -514,7 +518,7 @@ namespace PRILARIX.RK
 			// Column index 1 is CSCOL, going by the designer column order. Choosing another sort
 			// column resets the data type to the one derived from that column. A RowIndex below 0
 			// is the header row.
-			if (e.ColumnIndex == 1 && e.RowIndex >= 0)
+			if (e.ColumnIndex == 1 && e.RowIndex >= 0 && !dataGridView1.Rows[e.RowIndex].IsNewRow)
 			{
         DataGridView DGV = dataGridView1;
 				DGV.Rows[e.RowIndex].Cells["CDTYPE"].Value = GetColDataType(Context.RunContext.String2Int(DGV.Rows[e.RowIndex].Cells["CSCOL"].Value.ToString().Substring(0, 2).Trim()) - 1);

@@ -270,9 +270,14 @@ namespace PRILARIX.RK.Tests
                 Ctl<ComboBox>(f, "comboBoxOut").SelectedIndex = 2;
                 Ctl<DataGridView>(f, "dataGridViewL").SelectAll();
                 Click(f, "buttonAdd");
-                // A second level: the audits are grouped, with sums and averages above each group.
+                // A second level chosen in the new row: the audits are grouped by their number, with
+                // sums and averages above each group.
                 DataGridView levels = Ctl<DataGridView>(f, "dataGridView1");
-                levels.Rows.Add();
+                levels.CurrentCell = levels.Rows[1].Cells["CSCOL"];
+                levels.BeginEdit(true);
+                ((ComboBox)levels.EditingControl).SelectedIndex = 1;
+                levels.EndEdit();
+                levels.CurrentCell = levels.Rows[0].Cells["CZ"];
                 levels.Rows[0].Cells["CZ"].Value = "1 - oben";
                 levels.Rows[0].Cells["CCALC"].Value = "3 - beides";
                 When(x => x.GetType().Name == "DialogForm", x => ChecklistTests.All(x).OfType<Button>().First(b => b.Text == "Save").PerformClick());
