@@ -18,8 +18,11 @@ namespace PRILARIX.RK
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // The combo index is stored as the user number unchanged, and index 0 means no user.
-            AppConfig.AppCfg.CurrentUserNr = comboBoxUser.SelectedIndex;
+            // The combo index is mapped back to the user number, and index 0 means no user.
+            int nr = comboBoxUser.SelectedIndex;
+            for (int i = 1, k = 0; k < comboBoxUser.SelectedIndex && i <= AppConfig.AppCfg.AppUserAnz; i++)
+                if (AppConfig.AppCfg.AppUserList[i].UserID != "" && ++k == comboBoxUser.SelectedIndex) nr = i;
+            AppConfig.AppCfg.CurrentUserNr = nr;
             Context.RunContext.MDIMain.UpdateMenus();
             Close();
         }
@@ -479,10 +482,14 @@ namespace PRILARIX.RK
             comboBoxUser.Items.Add("keiner");
             // Index 0 is "keiner". Users are numbered from 1, and users with an empty UserID are
             // left out.
+            int idx = 0;
             for (int i = 1; i <= AppConfig.AppCfg.AppUserAnz; i++)
                 if (AppConfig.AppCfg.AppUserList[i].UserID!="")
+                {
                 comboBoxUser.Items.Add(AppConfig.AppCfg.AppUserList[i].UserID + " - " + AppConfig.AppCfg.AppUserList[i].Name);
-            comboBoxUser.SelectedIndex = AppConfig.AppCfg.CurrentUserNr;
+                if (i == AppConfig.AppCfg.CurrentUserNr) idx = comboBoxUser.Items.Count - 1;
+                }
+            comboBoxUser.SelectedIndex = idx;
             textBoxDirCTD.Text = @"F:\Data\WelrenexKredit\Beispieldaten\RK\neu";
 
             comboBoxLizMode.Items.Clear();
