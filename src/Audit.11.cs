@@ -468,11 +468,13 @@ namespace PRILARIX.RK
                     int objt = rkDaten.ChkItemList[i].ObjType;
                     int[] objnra = rkDaten.GetSiblingList(RefObjType, RefObjNr, objt);
                     int NA = 0;
-                    // A dependent is set to n.a. (-1) only when ResetOption is not 0 and its
-                    // condition no longer matches. Otherwise it is cleared to unanswered (0).
-                    // Dependents whose condition still holds are also wiped, with NA left at 0.
+                    // A dependent whose condition no longer matches is set to n.a. (-1) when
+                    // ResetOption is not 0, and cleared to unanswered (0) otherwise.
+                    // Dependents whose condition still holds are left as they are.
                     if (rkDaten.ChkItemList[i].RefCond.IndexOf(NewAnsToken, StringComparison.OrdinalIgnoreCase) == -1 && (String.IsNullOrEmpty(OldAnsToken) || (rkDaten.ChkItemList[i].RefCond.IndexOf(OldAnsToken, StringComparison.OrdinalIgnoreCase) != -1)))
                         NA = ResetOption == 0 ? 0 : -1;
+                    else
+                        continue;
                     for (int j = 0; j < objnra.Length; j++)
                     {
                         CheckListAnswer chkliste = rkDaten.rkObjList[objt][objnra[j]].chkListAns[i];
