@@ -19,9 +19,10 @@ namespace PRILARIX.RK
 
 		private void dataGridViewChk_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			// Header clicks arrive with row index -1, and rows without a Tag are not checklist
-			// rows, so both are ignored.
+			// Header clicks arrive with row or column index -1, and rows without a Tag are not
+			// checklist rows, so both are ignored.
 			if (e.RowIndex == -1) return;
+			if (e.ColumnIndex == -1) return;
 			if (dataGridViewChk.Rows[e.RowIndex].Tag == null) return;
 			// Commits a pending edit before the row is toggled or the details dialog opens, so the
 			// typed value is not lost when the list is rebuilt.
