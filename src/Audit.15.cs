@@ -488,9 +488,9 @@ namespace PRILARIX.RK
                     if (k == CheckWeNr) continue;
                     bool IstMehrfach = false;
                     if (rkDaten.rkObjList[(int)ObjType.CF][j].Name == rkDaten.rkObjList[(int)ObjType.CF][v[i]].Name) IstMehrfach = true;
-                    if (rkDaten.rkObjList[(int)ObjType.CF][j].DisplayName == rkDaten.rkObjList[(int)ObjType.CF][v[i]].DisplayName) IstMehrfach = true;
+                    if (!string.IsNullOrEmpty(rkDaten.rkObjList[(int)ObjType.CF][j].DisplayName) && rkDaten.rkObjList[(int)ObjType.CF][j].DisplayName == rkDaten.rkObjList[(int)ObjType.CF][v[i]].DisplayName) IstMehrfach = true;
                     if (rkDaten.rkObjList[(int)ObjType.CF][j].iData[xKeyCol] == rkDaten.rkObjList[(int)ObjType.CF][v[i]].iData[xKeyCol]) IstMehrfach = true;
-                    if (rkDaten.rkObjList[(int)ObjType.CF][j].iData[xNameCol] == rkDaten.rkObjList[(int)ObjType.CF][v[i]].iData[xNameCol]) IstMehrfach = true;
+                    if (!string.IsNullOrEmpty(rkDaten.rkObjList[(int)ObjType.CF][j].iData[xNameCol]) && rkDaten.rkObjList[(int)ObjType.CF][j].iData[xNameCol] == rkDaten.rkObjList[(int)ObjType.CF][v[i]].iData[xNameCol]) IstMehrfach = true;
                     if (IstMehrfach) CloneString.AppendLine(
                         "    bei " + OBJ.ShortName[1] + " " + rkDaten.rkObjList[1][k].Name +
                         " - " + rkDaten.rkObjList[1][k].DisplayName +
