@@ -298,9 +298,9 @@ namespace PRILARIX.RK
             dv.Rows.Clear();
             // Sibling list: level-4 objects (accounts) below the displayed level-1 object.
             int[] ktoList = rkData.rkDaten.GetSiblingList(1, DispObjNr[1], 4);
-            // The account share arrays are sized only on first use, as accounts x stList; they are
-            // not resized when the account count changes later.
-            if (rkData.rkDaten.rkWEList[DispObjNr[1]].SiZ_KtoBew == null)
+            // The account share arrays are sized as accounts x stList, and sized anew when the
+            // account count changes; CalcSiZuord fills them from the assignment list.
+            if (rkData.rkDaten.rkWEList[DispObjNr[1]].SiZ_KtoBew == null || rkData.rkDaten.rkWEList[DispObjNr[1]].SiZ_KtoBew.GetUpperBound(0) != ktoList.Length - 1)
             {
                 rkData.rkDaten.rkWEList[DispObjNr[1]].SiZ_KtoBew = new decimal[ktoList.Length, rkData.rkDaten.stList.Length];
                 rkData.rkDaten.rkWEList[DispObjNr[1]].SiZ_KtoIA = new decimal[ktoList.Length, rkData.rkDaten.stList.Length];
