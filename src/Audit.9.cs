@@ -11,6 +11,7 @@ namespace PRILARIX.RK {
 			if (ObjType < 1 || ObjType > 4) return;
 			if (SourceObjNr < 1 || SourceObjNr > rkData.rkDaten.rkObjAnz[ObjType]) return;
 			if (TargetObjNr < 1 || TargetObjNr > rkData.rkDaten.rkObjAnz[ObjType]) return;
+			if (SourceObjNr == TargetObjNr) return;
 			int SourceWeNr = rkData.rkDaten.GetWeNr(ObjType, SourceObjNr);
 			int TargetWeNr = rkData.rkDaten.GetWeNr(ObjType, TargetObjNr);
 			// Children of the source are repointed first so each child's parent list names the
