@@ -191,6 +191,7 @@ namespace PRILARIX.RK
       string fileName = Path.Combine( RunContext.ChkListVz, fnTMP );
       string fileName2 = Path.Combine( RunContext.ChkListVz, fn );
 
+      var cledit0 = cledit.Copy( null );
       cledit = cli.Copy( cledit );
       try {
         cledit.Comment = textBoxComment.Text;
@@ -216,15 +217,17 @@ namespace PRILARIX.RK
         File.Delete( fileName );
         // After a rename the file under the old name is deleted once the new one exists.
         if( cledit.FileName != fn ) {
-          File.Delete( Path.Combine( RunContext.ChkListVz, cledit.FileName ) );
+          if( string.Compare( cledit.FileName, fn, true ) != 0 )
+            File.Delete( Path.Combine( RunContext.ChkListVz, cledit.FileName ) );
           cledit.FileName = fn;
         }
         ChangesPending = false;
       } catch( Exception ex ) {
         MessageBox.Show( "Checklistendatei '" + fileName2 + "' konnte nicht geschrieben werden:\n" + ex.Message, "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error );
+        cledit = cledit0.Copy( cledit );
+        return;
       }
-      // This runs after the catch as well, so with CloseForm the form closes whether or not the
-      // write succeeded.
+      // Only reached when the write succeeded, so with CloseForm the form closes after a save.
       if( CloseForm )
         this.Close(); 
     }
@@ -586,7 +589,9 @@ namespace PRILARIX.RK
         for( int j = i; j <= cli.RawQAnz; j++ )
           cli.QList[ nr + j - i ] = cli.QList[ j ];
         cli.RawQAnz = cli.RawQAnz + nr - i;
-        DisplaySectionTree( nr - 1 );
+        int k = nr - 1;
+        while( k > 0 && !cli.QList[ k ].StartsWith( "[" ) && !cli.QList[ k ].StartsWith( "(" ) ) k--;
+        DisplaySectionTree( k );
       }
     }
 
