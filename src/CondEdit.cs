@@ -61,6 +61,8 @@ namespace PRILARIX.RK
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
+            // A single comparison needs a column; the dialog stays open until one is chosen.
+            if (radioButtonType1.Checked && comboBoxCol.SelectedIndex < 0) return;
             OK = true;
             if (CondNr == 0)
             {
@@ -83,12 +85,15 @@ namespace PRILARIX.RK
             rkData.rkDaten.SelCond[CondNr].CRefObjType = comboBoxRefObjType.SelectedIndex + 1;
 
             rkData.rkDaten.SelCond[CondNr].CObjType = comboBoxObjType.SelectedIndex + 1;
-            int objCol = comboBoxCol.SelectedIndex + 1;
-            // Combo indexes are 0-based and columns are 1-based. For example, index 0 gives column
-            // 1, which objDataCols maps to a configured column.
-            int cfgCol = rkData.rkDaten.objDataCols[comboBoxObjType.SelectedIndex + 1, objCol];
-            rkData.rkDaten.SelCond[CondNr].CColNr = objCol;
-            rkData.rkDaten.SelCond[CondNr].CColName = rkData.rkDaten.CfgDataCols[cfgCol].DataColName;
+            if (comboBoxCol.SelectedIndex >= 0)
+            {
+                int objCol = comboBoxCol.SelectedIndex + 1;
+                // Combo indexes are 0-based and columns are 1-based. For example, index 0 gives column
+                // 1, which objDataCols maps to a configured column.
+                int cfgCol = rkData.rkDaten.objDataCols[comboBoxObjType.SelectedIndex + 1, objCol];
+                rkData.rkDaten.SelCond[CondNr].CColNr = objCol;
+                rkData.rkDaten.SelCond[CondNr].CColName = rkData.rkDaten.CfgDataCols[cfgCol].DataColName;
+            }
 
             rkData.rkDaten.SelCond[CondNr].COp = comboBoxOp.SelectedIndex;
             rkData.rkDaten.SelCond[CondNr].CVal = comboBoxVal.Text;
