@@ -603,7 +603,7 @@ namespace PRILARIX.RK.Data
             {
             for (int i1 = 1; i1 <= AppCfg.AppUserAnz; i1++)
                 {
-                bool IsInPP = (rkData.rkDaten.CurrentPP == 0 ? false : ((";" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Users + ";").IndexOf(AppCfg.AppUserList[i1].UserID, StringComparison.OrdinalIgnoreCase) == -1 ? false : true));
+                bool IsInPP = (rkData.rkDaten.CurrentPP == 0 ? false : ((";" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Users + ";").IndexOf(";" + AppCfg.AppUserList[i1].UserID + ";", StringComparison.OrdinalIgnoreCase) == -1 ? false : true));
                 if (AppCfg.AppUserList[i1].UserID != "")
                     {
                     string s1 = ("|" + AppCfg.AppUserList[i1].UserID + "|");
@@ -3067,7 +3067,7 @@ namespace PRILARIX.RK.Data
                                 TRepList[TRepAnz].Hash = sa2[1 + aRepInterpreterOffset];
                                 TRepList[TRepAnz].Titel = sa2[2 + aRepInterpreterOffset];
                                 TRepList[TRepAnz].SelCols = sa2[3 + aRepInterpreterOffset].Replace(";", "|");
-                                if (sa2.Length == 5)
+                                if (sa2.Length == 5 + aRepInterpreterOffset && sa2[4 + aRepInterpreterOffset] != "")
                                     {
                                     string[] za = sa2[4 + aRepInterpreterOffset].Split(new string[] { "|#|" }, StringSplitOptions.RemoveEmptyEntries);
                                     int nRow = za.Length;
@@ -3217,7 +3217,7 @@ namespace PRILARIX.RK.Data
                     int TNr = 0;
                     string[] sa2 = sLineValue.Split(new string[] { "|" }, 5 + aRepInterpreterOffset, StringSplitOptions.None);
                     for (int i6 = 1; i6 <= TRepAnz; i6++)
-                        if ((TRepList[i6].Global) && (TRepList[i6].Name == sa2[0]) && (TRepList[i6].Hash == sa2[1])) TNr = i6;
+                        if ((TRepList[i6].Global) && (TRepList[i6].Name == sa2[0]) && (TRepList[i6].Hash == sa2[1 + aRepInterpreterOffset])) TNr = i6;
                     if (TNr == 0)
                         {
                         TRepList[++TRepAnz] = new TabellenReport(sa2[0]);
@@ -3228,7 +3228,7 @@ namespace PRILARIX.RK.Data
                     TRepList[TNr].Hash = sa2[1 + aRepInterpreterOffset];
                     TRepList[TNr].Titel = sa2[2 + aRepInterpreterOffset];
                     TRepList[TNr].SelCols = sa2[3 + aRepInterpreterOffset].Replace(";", "|");
-                    if (sa2.Length == 5 + aRepInterpreterOffset)
+                    if (sa2.Length == 5 + aRepInterpreterOffset && sa2[4 + aRepInterpreterOffset] != "")
                         {
                         string[] za = sa2[4 + aRepInterpreterOffset].Split(new string[] { "|#|" }, StringSplitOptions.RemoveEmptyEntries);
                         int nRow = za.Length;
