@@ -68,10 +68,10 @@ namespace PRILARIX.RK.Data
                         info[wWENr] += rkObjList[ObjType][wNr].DisplayName;
                         // Vergleich anders bei Zahlenwerten
                         bool bgroesser;
-                        // Types N and W are compared as numbers, so "9" against "10" counts as
+                        // Types F, N and W are compared as numbers, so "9" against "10" counts as
                         // raised; all others are compared as text, where "9" > "10". Equal values
                         // never reach this point, so anything not greater counts as lowered.
-                        if (CfgDataCols[i].DataType == ColDType.N || CfgDataCols[i].DataType == ColDType.W) bgroesser = Context.RunContext.String2Decimal(aktWert) > Context.RunContext.String2Decimal(vglWert);
+                        if (CfgDataCols[i].DataType == ColDType.F || CfgDataCols[i].DataType == ColDType.N || CfgDataCols[i].DataType == ColDType.W) bgroesser = Context.RunContext.String2Decimal(aktWert) > Context.RunContext.String2Decimal(vglWert);
                         else bgroesser = (String.Compare(aktWert, vglWert, true) > 0);
 
                         if (bgroesser)
