@@ -202,6 +202,7 @@ namespace PRILARIX.RK.Data {
               logOut.Write(output, 0, output.Length);
             }
           }
+          File.Delete(RunContext.PPLogFileName);
         }
       }
     }
