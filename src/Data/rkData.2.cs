@@ -91,6 +91,7 @@ namespace PRILARIX.RK.Data {
             // on it, and CfgDataCols has to be sized before the main parse adds any column. Only
             // the last character is checked, so any value that ends in "1" switches it on. If the
             // key appears more than once, the last line wins.
+            UseVormerkungen = false;
             for(int x = 0; x < cfgList.Length; x++) {
                 if(cfgList[x].StartsWith("USEVORMERKUNGEN=", StringComparison.OrdinalIgnoreCase)) {
                     UseVormerkungen = (cfgList[x].EndsWith("1"));
@@ -555,9 +556,9 @@ namespace PRILARIX.RK.Data {
                         break;
 
                     case "ENTRY":   // weitere Param für Panelerstellung, jeder Param in einer eigenen Zeile
-                        // ENTRY attaches to the last PANEL read. An ENTRY before any PANEL goes to
-                        // slot 0.
-                        AppConfig.AppCfg.AuditPanelList[ip].RawEntryList += val + "\n";
+                        // ENTRY attaches to the last PANEL read. An ENTRY before any PANEL is
+                        // ignored.
+                        if(ip > 0) AppConfig.AppCfg.AuditPanelList[ip].RawEntryList += val + "\n";
                         break;
 
                     case "OBJNAME": // selbst vergebener Name der Subbewertungen & Wesentlichkeit
@@ -667,8 +668,8 @@ namespace PRILARIX.RK.Data {
             for(int i = 0; i < massListe.Length; i++) {
                 string[] tmp = massListe[i].Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
                 // Split with RemoveEmptyEntries can return an empty array, for example when the
-                // value is only "|". In that case tmp[0] would throw.
-                if(tmp[0] != "") {
+                // value is only "|". Such a line is skipped.
+                if(tmp.Length > 0 && tmp[0] != "") {
                     for(int x = 1; x <= CfgDataColAnz; x++) {
                         if(String.Compare(CfgDataCols[x].DataColName, tmp[0], true) == 0) {
                             tmp[0] = "";
