@@ -67,6 +67,7 @@ namespace PRILARIX.RK.Data
 
                     RawData[i] = File.ReadAllLines(FileName, System.Text.Encoding.Default);
                     WriteParseLog("gelesene Datenzeilen: " + RawData[i].Length.ToString());
+                    if (RawData[i].Length == 0) RawData[i] = new string[] { "" };
 
                     // The first line of each file is taken as the header; column names are matched
                     // to the configuration case-insensitively.
@@ -331,7 +332,7 @@ namespace PRILARIX.RK.Data
 
                     rkObjList[ot][o].pAnz = pi;
 
-                    Array.Sort(rkObjList[ot][o].pList);
+                    Array.Sort(rkObjList[ot][o].pList, 0, pi);
                 }
 
                 else     // Szenarien
@@ -938,7 +939,7 @@ namespace PRILARIX.RK.Data
 
                         if (uc.StartsWith("AUTO("))
                         {
-                            string[] fa = GetFuncArgs(fopTerm[0].Substring(6, fopTerm[0].Length - 7));
+                            string[] fa = GetFuncArgs(fopTerm[0].Substring(5, fopTerm[0].Length - 6));
                             // AUTO always yields the fixed operand "AUTO"; its arguments are split
                             // but not used.
                             return new FormelOperand("AUTO");
@@ -1012,6 +1013,9 @@ namespace PRILARIX.RK.Data
                 // debug2 records how far parsing got (ChkLit, RemBrk, Op=n, Unitary, OpChain,
                 // End), so the message shows the failing stage.
                 MessageBox.Show(debug + "\n" + debug2 + "\n\n" + ex.Message, "ParseRawFormula", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                FormelOperand ferr = new FormelOperand("", ColDType.T);
+                ferr.ErrText = ex.Message;
+                return ferr;
             }
 
 
