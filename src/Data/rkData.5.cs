@@ -416,7 +416,7 @@ namespace PRILARIX.RK.Data
 							case SaldoCalcType.SET:
 								// The duplicate test is a substring search, so "12" is not added
 								// once "123" is already in the set.
-								if (Sets.IndexOf(cVal1, StringComparison.OrdinalIgnoreCase) == -1)
+								if (Sets.IndexOf(cVal1 ?? "", StringComparison.OrdinalIgnoreCase) == -1)
 									Sets = (Sets == "") ? cVal1 : Sets + "," + cVal1;
 								break;
 							case SaldoCalcType.SUMP:
@@ -453,7 +453,7 @@ namespace PRILARIX.RK.Data
 								}
 								break;
 							case SaldoCalcType.MIN:
-								switch (CfgDataCols[cColNr].DataType)
+								switch (CfgDataCols[SaldoMethodRelColObjDataColNr].DataType)
 								{
 								case ColDType.D:
 									DateTime dVal2 = (cVal1 == "") ? dVal : RunContext.String2DateTime(cVal1);
@@ -493,11 +493,11 @@ namespace PRILARIX.RK.Data
 								// p1: exist value (default:1)
 								// p2: not-exists value (default:0)
 
-								string seekVal = (CfgDataCols[cColNr].SaldoParameters.Count > 0) ? CfgDataCols[cColNr].SaldoParameters[0] : "";
+								string seekVal = (CfgDataCols[cColNr].SaldoParameters != null && CfgDataCols[cColNr].SaldoParameters.Count > 0) ? CfgDataCols[cColNr].SaldoParameters[0] : "";
 								// The not-exists value defaults to an empty string, not 0 as the
 								// parameter note above says.
-								string existVal = (CfgDataCols[cColNr].SaldoParameters.Count > 1) ? CfgDataCols[cColNr].SaldoParameters[1] : "1";
-								string notExistVal = (CfgDataCols[cColNr].SaldoParameters.Count > 2) ? CfgDataCols[cColNr].SaldoParameters[2] : "";
+								string existVal = (CfgDataCols[cColNr].SaldoParameters != null && CfgDataCols[cColNr].SaldoParameters.Count > 1) ? CfgDataCols[cColNr].SaldoParameters[1] : "1";
+								string notExistVal = (CfgDataCols[cColNr].SaldoParameters != null && CfgDataCols[cColNr].SaldoParameters.Count > 2) ? CfgDataCols[cColNr].SaldoParameters[2] : "";
                                 switch (CfgDataCols[cColNr].DataType)
 								{
 								case ColDType.D:
