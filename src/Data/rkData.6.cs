@@ -96,9 +96,8 @@ namespace PRILARIX.RK.Data
                                     if (SourceNrV == pColNrV)
                                         pColNr = GetSColInfo(CfgDataCols[cColNr].SaldoParameters[0], 1);
                                 }
-                            // With a partner column, the data type used for MAX comparison is the
-                            // source column's type; otherwise it is this column's own type. MIN
-                            // always uses this column's type.
+                            // With a partner column, the data type used for MAX and MIN comparison
+                            // is the source column's type; otherwise it is this column's own type.
                             int compareColNr = (pColNr > 0) ? objDataCols[SourceNrV, SourceColNr] : cColNr;
 
                             lastpos = "PosSaldo3";
@@ -164,10 +163,9 @@ namespace PRILARIX.RK.Data
                                                 case ColDType.N:
                                                 case ColDType.W:
                                                 case ColDType.F:
-                                                    // The numeric result starts at 0 from the array, so
-                                                    // MAX over all-negative values gives 0, and MIN over
-                                                    // all-positive values also gives 0.
-                                                    Results[oNr] = Results[oNr] > defm ? Results[oNr] : defm;
+                                                    // The first row for a parent sets the numeric result,
+                                                    // so the array's 0 start is not taken as a value.
+                                                    Results[oNr] = (ObjCount[oNr] > 1 && Results[oNr] > defm) ? Results[oNr] : defm;
                                                     if (pColNr > 0 && Results[oNr] <= defm) pPartResults[oNr] = pPartVal;
                                                     break;
                                                 case ColDType.S:
@@ -189,7 +187,7 @@ namespace PRILARIX.RK.Data
                                             }
                                             break;
                                         case SaldoCalcType.MIN:
-                                            switch (CfgDataCols[cColNr].DataType)
+                                            switch (CfgDataCols[compareColNr].DataType)
                                             {
                                                 case ColDType.D:
                                                     // An empty source date is replaced by the current
@@ -201,17 +199,17 @@ namespace PRILARIX.RK.Data
                                                 case ColDType.N:
                                                 case ColDType.W:
                                                 case ColDType.F:
-                                                    Results[oNr] = Results[oNr] < defm ? Results[oNr] : defm;
+                                                    Results[oNr] = (ObjCount[oNr] > 1 && Results[oNr] < defm) ? Results[oNr] : defm;
                                                     if (pColNr > 0 && Results[oNr] >= defm) pPartResults[oNr] = pPartVal;
                                                     break;
                                                 case ColDType.S:
                                                     string sm1 = KeyVal2CmpVal(StrResults[oNr], cColNr);
                                                     string sm2 = KeyVal2CmpVal(currVal, cColNr);
-                                                    StrResults[oNr] = string.Compare(sm1, sm2) < 0 ? StrResults[oNr] : currVal;
-                                                    if (pColNr > 0 && (string.Compare(sm1, sm2) >= 0)) pPartResults[oNr] = pPartVal;
+                                                    StrResults[oNr] = (ObjCount[oNr] > 1 && string.Compare(sm1, sm2) < 0) ? StrResults[oNr] : currVal;
+                                                    if (pColNr > 0 && (ObjCount[oNr] == 1 || string.Compare(sm1, sm2) >= 0)) pPartResults[oNr] = pPartVal;
                                                     break;
                                                 default:
-                                                    StrResults[oNr] = string.Compare(StrResults[oNr], currVal) < 0 ? StrResults[oNr] : currVal;
+                                                    StrResults[oNr] = (ObjCount[oNr] > 1 && string.Compare(StrResults[oNr], currVal) < 0) ? StrResults[oNr] : currVal;
                                                     if (pColNr > 0 && string.Compare(StrResults[oNr], currVal) >= 0) pPartResults[oNr] = pPartVal;
                                                     break;
                                             }
