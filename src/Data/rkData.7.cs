@@ -92,7 +92,8 @@ namespace PRILARIX.RK.Data
                                     // Parent numbers in the file are relative to the file. They
                                     // are shifted by the count of conditions loaded before this
                                     // file so they point at this file's entries.
-                                    ParentID[SCi] = Context.RunContext.String2Int(atr) + SelCondAnz;
+                                    int parentNr = Context.RunContext.String2Int(atr);
+                                    ParentID[SCi] = parentNr > 0 ? parentNr + SelCondAnz : 0;
                                     break;
                                 case "SCORECOND":
                                     SelCond[SCi].ScoreCond = (atr == "1");
@@ -227,9 +228,9 @@ namespace PRILARIX.RK.Data
 
                 case 1: if (SelCond[CNr].SubCondList.Count > 0)
                     {
-                        // Reference types outside 2 to 6 fall back to evaluating on type 1. Only
-                        // Match[1] to Match[5] exist, so a value of 6 would index past the array.
-                        if (SelCond[CNr].CRefObjType <= 1 || SelCond[CNr].CRefObjType > 6)
+                        // Reference types outside 2 to 5 fall back to evaluating on type 1. Only
+                        // Match[1] to Match[5] exist, so a value of 6 falls back as well.
+                        if (SelCond[CNr].CRefObjType <= 1 || SelCond[CNr].CRefObjType > 5)
                         {
                             Context.RunContext.MDIDataSel.InitCondCalcStatus(CNr, rkObjAnz[1]);
                             for (int i = 1; i <= rkObjAnz[1]; i++)
@@ -749,7 +750,10 @@ namespace PRILARIX.RK.Data
                         // Recomputes when the score array is missing or its size no longer matches
                         // the current type-1 count, for example after the data was reloaded.
                         if (!(SelCond[i].weScore != null && SelCond[i].weScore.Length == rkObjAnz[1] + 1) || !SelCond[i].valid)
+                        {
+                            SelCond[i].valid = false;
                             CalcCondTree(i);     // berechnet Bedingung falls noch nicht geschehen
+                        }
                         if (SelCond[i].weScore != null)
                             for (int j = 1; j <= rkObjAnz[1]; j++)
                                 if (SelCond[i].weScore[j] > 0)
