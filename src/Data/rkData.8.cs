@@ -260,7 +260,10 @@ namespace PRILARIX.RK.Data
                         if (la[fNr] != 0)
                             rkDaten.rkObjList[objType][rkDaten.rkObjAnz[objType]].hData = FileContent[fNr][++ptr].Split(new string[] { ";" }, StringSplitOptions.None);
                         else
+                        {
                             rkDaten.rkObjList[objType][rkDaten.rkObjAnz[objType]].hData = new string[rkDaten.rkObjList[objType][rkDaten.rkObjAnz[objType]].Data.Length];
+                            for (int j = 0; j < rkDaten.rkObjList[objType][rkDaten.rkObjAnz[objType]].hData.Length; j++) rkDaten.rkObjList[objType][rkDaten.rkObjAnz[objType]].hData[j] = "";
+                        }
 
                         for (int j = 0; j < rkObjList[objType][rkObjAnz[objType]].Data.Length; j++) rkObjList[objType][rkObjAnz[objType]].Data[j] = rkObjList[objType][rkObjAnz[objType]].Data[j].Replace("{COLON}", ";");
                         for (int j = 0; j < rkObjList[objType][rkObjAnz[objType]].iData.Length; j++) rkObjList[objType][rkObjAnz[objType]].iData[j] = rkObjList[objType][rkObjAnz[objType]].iData[j].Replace("{COLON}", ";");
