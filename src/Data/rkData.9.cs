@@ -612,9 +612,20 @@ namespace PRILARIX.RK.Data
                             rkWEList[i].lfdNr             = "";
                             rkWEList[i].DatumEP           = "";
                             rkWEList[i].RisikoKlasse      = 0;
+                            rkWEList[i].RisikoKlasse2     = 0;
+                            rkWEList[i].RisikoKlasse3     = 0;
                             rkWEList[i].ZustSachB         = "";
+                            rkWEList[i].WVL               = "";
+                            rkWEList[i].ZAuditor          = "";
+                            rkWEList[i].QS                = "";
+                            rkWEList[i].SiZuordAnz        = 0;
                             for (int j = 0; j < an.Length; j++) rkWEList[i].BText[j] = "";
                             for (int j = 1; j <= ChkItemAnz; j++) rkWEList[i].chkListAns[j] = new CheckListAnswer();
+                            for (int j = 1; j <= ChkItemAnz; j++)
+                            {
+                                int[] SiblingList = GetSiblingList(1, i, ChkItemList[j].ObjType);
+                                for (int k = 0; k < SiblingList.Length; k++) rkObjList[ChkItemList[j].ObjType][SiblingList[k]].chkListAns[j] = new CheckListAnswer { Fazit = ChkItemList[j].FazitPreset };
+                            }
                         }
                 }
             }
