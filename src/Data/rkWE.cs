@@ -706,6 +706,7 @@ namespace PRILARIX.RK.Data
     public void LoadTable(String vz) // Load Substitute Table File, param Verzeichniss (~/Zusatztabellen/)
     {
       String tabFileName = "";
+      ErrMsg = "";
       try
       {
         tabFileName = Path.Combine(vz, FileName);
@@ -781,8 +782,6 @@ namespace PRILARIX.RK.Data
       {
         ErrMsg = Exc.Message;
       }
-      // This line clears ErrMsg after both try blocks, so any message set above is overwritten.
-      ErrMsg = "";
     }
 
     public String GetSubstVal(String kVal, bool MatchPrefix)
