@@ -710,7 +710,7 @@ namespace PRILARIX.RK
                     dataGridViewL.Rows.Add(1);
                     dataGridViewL.Rows[f].Cells["LNR"].Value = f;
                     dataGridViewL.Rows[f].Cells["LNAME"].Value = AppConfig.AppCfg.ERepComponentList[f].DisplayName;
-                    buttonSave.Enabled = buttonDel.Enabled = true;
+                    SetButtonStates();
                 }
             }
             // dataGridViewR (aktive Komponenten) auffüllen
