@@ -107,7 +107,7 @@ namespace PRILARIX.RK
             DataGridView dg = dataGridViewFL;
 
             // Duplicates are matched exactly, case included.
-            for (int i = 0; i < dg.Rows.Count; i++) if (dg.Rows[i].Cells["COBJ"].Value.ToString() == OBJ.Name[obj] && dg.Rows[i].Cells["CCOL"].Value.ToString() == comboBoxCol.Text)
+            for (int i = 0; i < dg.Rows.Count; i++) if (Convert.ToString(dg.Rows[i].Cells["COBJ"].Value) == OBJ.Name[obj] && Convert.ToString(dg.Rows[i].Cells["CCOL"].Value) == comboBoxCol.Text)
                 {
                     MessageBox.Show("Dieses Feld ist bereits in der Liste enthalten", "Feld hinzufügen", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
