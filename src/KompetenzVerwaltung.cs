@@ -274,6 +274,7 @@ namespace PRILARIX.RK
 
 				if (RoleNr == 0)
 				{
+					GetPerms();
 					AppCfg.AppRoleAnz++;
 					AppCfg.AppRoleList[AppCfg.AppRoleAnz] = new AppRole(Context.RunContext.tiResult);
 					PendingLogOp.AppendLine("Rolle hinzugefügt: " + AppCfg.AppRoleList[AppCfg.AppRoleAnz].Name);
@@ -299,6 +300,7 @@ namespace PRILARIX.RK
 					DialogResult dr = MessageBox.Show("Rolle '" + AppCfg.AppRoleList[RoleNr].Name + "' löschen?", "Rolle löschen", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dr == DialogResult.Yes)
 					{
+						GetPerms();
 						PendingLogOp.AppendLine("Rolle gelöscht: " + AppCfg.AppRoleList[RoleNr].Name);
 
 						// Example: with 4 roles, deleting role 2 moves roles 3 and 4 into slots 2
@@ -809,6 +811,7 @@ namespace PRILARIX.RK
 
 				if (UsrNr == 0)
 				{
+					GetAssign();
 					AppCfg.AppUserAnz++;
 					AppCfg.AppUserList[AppCfg.AppUserAnz] = new AppUser(f.UserID, f.UserDName);
 					AppCfg.AppUserList[AppCfg.AppUserAnz].UserDomain = f.UserDom;
@@ -946,9 +949,13 @@ namespace PRILARIX.RK
 								}
 							}
 
+							GetAssign();
 							if (AppCfg.AppUserList[UsrNr].UserID != f.UserID)
 							{
 								s = s + "Anmeldename:" + AppCfg.AppUserList[UsrNr].UserID + "->" + f.UserID + ";";
+								if (AppCfg.AppUserList[UsrNr].UserID != "")
+									for (int j = 1; j <= AppCfg.AppRoleAnz; j++)
+										AppCfg.AppRoleList[j].Members = ("|" + AppCfg.AppRoleList[j].Members + "|").Replace("|" + AppCfg.AppUserList[UsrNr].UserID + "|", "|" + f.UserID + "|").Trim('|');
 								AppCfg.AppUserList[UsrNr].UserID = f.UserID;
 							}
 							if (AppCfg.AppUserList[UsrNr].UserDomain != f.UserDom)
@@ -1014,7 +1021,7 @@ namespace PRILARIX.RK
 					dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
 				}
 			}
-			else
+			else if (PEdit)
 				ChgUser();
 		}
 
@@ -1070,7 +1077,9 @@ namespace PRILARIX.RK
 				var Tag = dgv.Rows[e.RowIndex].Tag == null ? "" : dgv.Rows[e.RowIndex].Tag.ToString();
 				var c = Tag.StartsWith("R") ? AppCfg.PermCats[Context.RunContext.String2Int(Tag.Substring(1))] : AppCfg.PermList[Context.RunContext.String2Int(Tag)].Rubrik;
 
-				var cell = (DataGridViewCheckBoxCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
+				var cell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+				if (cell == null)
+					return;
 				bool v = (bool)cell.Value;
 
 				// ModifierKeys must match exactly. Ctrl sets every permission of the clicked
