@@ -621,11 +621,11 @@ namespace PRILARIX.RK
                 {
                     j++;
                     rkData.rkDaten.ppList[j] = NewProject;
-                    rkData.rkDaten.ppList[j].Path = s;
+                    string pPath = NewProject.Path;
 
                     #region ImportDaten lesen
 
-                    string FilePath = Path.Combine(s, "ImportDaten");
+                    string FilePath = Path.Combine(pPath, "ImportDaten");
                     string DF = "";
                     if (Directory.Exists(FilePath))
                     {
@@ -640,7 +640,7 @@ namespace PRILARIX.RK
 
                     #region Auswahl
 
-                    string FilePath2 = Path.Combine(s, "PrüfungsDaten");
+                    string FilePath2 = Path.Combine(pPath, "PrüfungsDaten");
                     if (Directory.Exists(FilePath2))
 
                         rkData.rkDaten.ppList[j].SelData = Directory.GetFiles(FilePath2, "*.we", SearchOption.AllDirectories).Length.ToString() + " Engagements";
@@ -652,7 +652,7 @@ namespace PRILARIX.RK
                     #region Checklisten
 
                     FilePath2 = "";
-                    string FilePath3 = Path.Combine(s, "ImportDaten");
+                    string FilePath3 = Path.Combine(pPath, "ImportDaten");
                     if (Directory.Exists(FilePath3))
                     {
                         foreach (string t in Directory.GetFiles(FilePath3, "*.chk"))
@@ -663,7 +663,7 @@ namespace PRILARIX.RK
                     rkData.rkDaten.ppList[j].ChkListFiles = FilePath2;
                     #endregion
 
-                    rkData.rkDaten.ppList[j].CfgFileInfo = rkData.rkDaten.GetCfgFileInfo(Path.Combine(s, Context.RunContext.CFGFILENAME));
+                    rkData.rkDaten.ppList[j].CfgFileInfo = rkData.rkDaten.GetCfgFileInfo(Path.Combine(pPath, Context.RunContext.CFGFILENAME));
 
                     rkData.rkDaten.ppList[j].CalcAccessMode();
                 }
@@ -1260,16 +1260,21 @@ namespace PRILARIX.RK
                 if (dataGridView1.SelectedRows[0].Tag != null)
                 {
                     if (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status >= DEF.PPSTATUSAUD && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Status < DEF.PPSTATUSEND) { rkData.rkDaten.WriteSuchInfo(); rkData.rkDaten.WriteStatInfo(); }
-                    Context.RunContext.MDIMain.CloseMDIChildren();
+                    int oldPP = rkData.rkDaten.CurrentPP;
                     rkData.rkDaten.CurrentPP = Context.RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
                     if (CheckDataFiles(rkData.rkDaten.CurrentPP))
                     {
+                        int newPP = rkData.rkDaten.CurrentPP;
+                        rkData.rkDaten.CurrentPP = oldPP;
+                        Context.RunContext.MDIMain.CloseMDIChildren();
+                        rkData.rkDaten.CurrentPP = newPP;
                         this.Cursor = Cursors.WaitCursor;
                         rkData.rkDaten.CurrentWorkMode = 0;
                         rkData.rkDaten.ReadProjectData();
                         this.Cursor = Cursors.Default;
                         this.Close();
                     }
+                    else rkData.rkDaten.CurrentPP = oldPP;
                 }
             }
             Context.RunContext.MDIMain.UpdateMenus();
@@ -1635,6 +1640,7 @@ namespace PRILARIX.RK
 
         private void buttonCFG_Click(object sender, EventArgs e)
         {
+            if (dataGridView1.SelectedRows.Count == 0) return;
             int ppNr = Context.RunContext.String2Int(dataGridView1.SelectedRows[0].Tag.ToString());
             OpenFileDialog fd = new OpenFileDialog();
             string scfg = System.IO.Path.Combine(rkData.rkDaten.ppList[ppNr].Path, Context.RunContext.CFGFILENAME);
@@ -1925,7 +1931,15 @@ namespace PRILARIX.RK
                         {
                             MessageBox.Show("Verzeichnis '" + FilePath + "' konnte nicht entfernt werden", "Prüfung löschen", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
+                        string curNr = (rkData.rkDaten.CurrentPP != 0 && rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP] != null) ? rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].Nr : null;
                         ReadPPList();
+                        if (curNr != null)
+                        {
+                            int cur = 0;
+                            for (int i = 1; i <= rkData.rkDaten.ppCount; i++)
+                                if (rkData.rkDaten.ppList[i].Nr == curNr) cur = i;
+                            rkData.rkDaten.CurrentPP = cur;
+                        }
                         DisplayPPList(0);
                     }
                 }
@@ -2010,7 +2024,7 @@ namespace PRILARIX.RK
 
             if (dr == DialogResult.Yes)
             {
-                String[] filelist = System.IO.Directory.GetFiles(FilePath, "*.*", SearchOption.TopDirectoryOnly);
+                String[] filelist = Directory.Exists(FilePath) ? System.IO.Directory.GetFiles(FilePath, "*.*", SearchOption.TopDirectoryOnly) : new String[0];
                 for (int i = 0; i < filelist.Length; i++)
                 {
                     if (rkData.rkDaten.IsImportFile(filelist[i]))
