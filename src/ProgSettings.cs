@@ -86,7 +86,7 @@ namespace PRILARIX.RK
             for (var cnt = 1; cnt <= ProgSets.EntryCount; cnt++)
             {
                 var pCat = ProgSets.EntryList[cnt].Category;
-                if (catnames.IndexOf("#" + pCat) != -1)
+                if ((catnames + "#").IndexOf("#" + pCat + "#") != -1)
                     continue;
 
                 catnames = catnames + "#" + pCat;
