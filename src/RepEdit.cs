@@ -345,7 +345,7 @@ namespace PRILARIX.RK
 
 			// Target numbers are the 1-based prefixes assigned in Init, so they match the case
 			// labels below.
-			int ExpTarget = Context.RunContext.String2Int(comboBoxOut.Text.Substring(0, 1));
+			int ExpTarget = comboBoxOut.Text == "" ? 0 : Context.RunContext.String2Int(comboBoxOut.Text.Substring(0, 1));
 			string StdDir = AppCfg.GetSingleEntry("UserSettings", "StdRepDir", true, true, true, Application.StartupPath);
 			// The folder is ensured before it is offered as the initial directory of the save
 			// dialogs.
