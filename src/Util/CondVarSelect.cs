@@ -85,10 +85,10 @@ namespace PRILARIX.RK.Util
                         // skipped and the remaining rows are still applied.
                         SelCondPlaceholderClass cp = (SelCondPlaceholderClass)dgv.Rows[r].Tag;
                         cp.UserValue = (dgv.Rows[r].Cells["CVAL"].Value == null) ? "" : dgv.Rows[r].Cells["CVAL"].Value.ToString();
-                        // Every matching line, ignoring case, is replaced. E.g. "Value=[Ort]" with
+                        // Every identical line, compared case-sensitively, is replaced. E.g. "Value=[Ort]" with
                         // input "Bonn" becomes "Value=Bonn", and an empty cell gives "Value=".
                         for (int i = 0; i < RawCondData.Length; i++)
-                            if (string.Compare(RawCondData[i], cp.Source, true) == 0)
+                            if (string.Compare(RawCondData[i], cp.Source) == 0)
                                 RawCondData[i] = "Value=" + cp.UserValue;
                     }
                     catch { }
