@@ -144,7 +144,7 @@ namespace PRILARIX.RK.Verwaltung
     }
 
     /// <summary>
-    /// Fields are rejoined with ';' but without their quotes. Ops 1 and 2 append nothing, so the
+    /// Fields are rejoined with ';'; only a field holding ';' gets its quotes back. Ops 1 and 2 append nothing, so the
     /// field comes out empty and the column count stays the same.
     /// </summary>
     private string ProcessLine(string s)
@@ -157,13 +157,13 @@ namespace PRILARIX.RK.Verwaltung
           sb.Append(";");
         // Fields beyond the header's column count are copied unchanged.
         if (i >= ColData.Count)
-          sb.Append(l[i]);
+          sb.Append(l[i].Contains(";") ? "\"" + l[i] + "\"" : l[i]);
         else
           switch (ColData[i].Op)
           {
             case 1: break;
             case 2: break;
-            default: sb.Append(l[i]); break;
+            default: sb.Append(l[i].Contains(";") ? "\"" + l[i] + "\"" : l[i]); break;
           }
       }
       return sb.ToString();
