@@ -32,6 +32,8 @@ namespace PRILARIX.RK.Verwaltung
 
         public bool InitInProgress = false;
 
+        private DataGridView dragSourceGrid = null;
+
         public TBSGlobal()
         {
             this.InitializeComponent();
@@ -278,12 +280,17 @@ namespace PRILARIX.RK.Verwaltung
         {
             // The payload "*" is only a marker. The drop copies whatever rows are selected in the
             // opposite grid.
-            if ((e.Button & MouseButtons.Left) == MouseButtons.Left) this.dataGridViewAll.DoDragDrop("*", DragDropEffects.Copy);
+            if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
+            {
+                this.dragSourceGrid = this.dataGridViewUsr;
+                this.dataGridViewAll.DoDragDrop("*", DragDropEffects.Copy);
+                this.dragSourceGrid = null;
+            }
         }
 
         private void dataGridViewAll_DragOver(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Copy;
+            e.Effect = this.dragSourceGrid != this.dataGridViewAll ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void dataGridViewAll_DragDrop(object sender, DragEventArgs e)
@@ -293,12 +300,17 @@ namespace PRILARIX.RK.Verwaltung
 
         private void dataGridViewAll_MouseMove(object sender, MouseEventArgs e)
         {
-            if ((e.Button & MouseButtons.Left) == MouseButtons.Left) this.dataGridViewUsr.DoDragDrop("*", DragDropEffects.Copy);
+            if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
+            {
+                this.dragSourceGrid = this.dataGridViewAll;
+                this.dataGridViewUsr.DoDragDrop("*", DragDropEffects.Copy);
+                this.dragSourceGrid = null;
+            }
         }
 
         private void dataGridViewUsr_DragOver(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Copy;
+            e.Effect = this.dragSourceGrid != this.dataGridViewUsr ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         private void dataGridViewUsr_DragDrop(object sender, DragEventArgs e)
