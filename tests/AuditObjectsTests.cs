@@ -23,6 +23,7 @@ namespace PRILARIX.RK.Tests
         private string dir;
         private Audit audit;
         private readonly List<string> messages = new List<string>();
+        private DialogResult answer = DialogResult.Yes;
         private static readonly rkData d = rkData.rkDaten;
 
         public AuditObjectsTests()
@@ -87,7 +88,7 @@ namespace PRILARIX.RK.Tests
             for (int i = 1; i <= c.PermAnz; i++) u.Perm[i] = tokens.Contains(c.PermList[i].Token);
         }
 
-        // Runs a while a timer answers message boxes with Yes, or OK (their texts go to messages) and hands every
+        // Runs a while a timer answers message boxes with answer, or OK (their texts go to messages) and hands every
         // other dialog that opens to dialog; a dialog still open 5 s later is closed and the test fails.
         private void Run(Action a, Action<Form> dialog = null)
         {
@@ -110,7 +111,7 @@ namespace PRILARIX.RK.Tests
                         {
                             Func<string, object> field = n => f.GetType().GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                             messages.Add((string)field("msgbox_text"));
-                            f.DialogResult = (MessageBoxButtons)field("msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
+                            f.DialogResult = (MessageBoxButtons)field("msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : answer;
                         }
                         else if (dialog != null) f.BeginInvoke(dialog, f);
                     }
@@ -336,11 +337,34 @@ namespace PRILARIX.RK.Tests
         [Fact]
         public void DragEngagementOnEngagement_MergesItsObjectsIntoTheTarget()
         {
+            // Dropped onto itself, the engagement keeps its objects.
+            Run(() => audit.ExecuteDD(Node("WE#1"), Node("WE#1")));
+            Assert.Equal(new[] { 1 }, d.rkObjList[1][1].cList);
+
             Run(() => audit.ExecuteDD(Node("WE#1"), Node("WE#2")));
             Assert.Equal(new[] { 1, 2 }, d.rkObjList[1][2].cList);
             Assert.Equal(0, d.rkObjList[1][1].cAnz);
             Assert.Equal(2, Node("WE#2").Nodes.Count);
             Assert.Contains("N1;", File.ReadAllText(Data("pr1", "W2_Kunde 2.we"), Encoding.Default));
+        }
+
+        [Fact]
+        public void ChangedCheckData_RefusedOnReading_LeavesNoAnswerOfIt()
+        {
+            // Answers of engagement W1 to a question about it and to one about its KNE, saved and then changed in
+            // the file.
+            d.ChkItemList[2].ObjType = 2;
+            d.rkObjList[1][1].chkListAns[1].jni = 1;
+            d.rkObjList[2][1].chkListAns[2].jni = 2;
+            d.SaveChkData(1);
+            string file = Directory.GetFiles(Path.Combine(dir, "Feststellungen"), "W1_*").Single();
+            File.WriteAllText(file, File.ReadAllText(file, Encoding.Default).Replace("Nr=T1", "Nr=T9"), Encoding.Default);
+
+            answer = DialogResult.No;
+            Run(() => d.LoadChkData());
+            Assert.Contains(messages, m => m.Contains("Kunde 1 - Die Integritätsprüfung weist auf fehlerhafte/manipulierte Daten hin"));
+            Assert.Equal(0, d.rkObjList[1][1].chkListAns[1].jni);
+            Assert.Equal(0, d.rkObjList[2][1].chkListAns[2].jni);
         }
 
         // --- collateral assignments (Audit.14) ---

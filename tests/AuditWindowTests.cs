@@ -228,6 +228,36 @@ namespace PRILARIX.RK.Tests
         }
 
         [Fact]
+        public void Checklist_ChangedAnswerClearsOnlyDependentsWhoseConditionNoLongerHolds()
+        {
+            rkData d = rkData.rkDaten;
+            Audit audit = OpenAudit(out main, out dir, () =>
+            {
+                // Question 2 depends on question 1 and applies while that is answered "ja" or "nein".
+                d.ChkItemList[1].Name = "K";
+                d.ChkItemList[2].RefNr = 1;
+                d.ChkItemList[2].RefCond = "jn";
+                d.rkObjList[1][2].chkListAns[2].jni = 1;
+                d.rkObjList[1][2].chkListAns[2].Data = "Sicherheiten geprüft";
+            });
+            Tree(audit).SelectedNode = We(Tree(audit), 2);
+            DataGridView chk = Ctl<DataGridView>(audit, "dataGridViewChk");
+            foreach (string col in new[] { "CNEIN", "CNA" })
+            {
+                chk.Rows[0].Cells[col].Value = true;
+                Call(chk, "OnCellContentClick", new DataGridViewCellEventArgs(chk.Columns[col].Index, 0));
+                if (col == "CNEIN")
+                {
+                    Assert.Equal(1, d.rkObjList[1][2].chkListAns[2].jni);
+                    Assert.Equal("Sicherheiten geprüft", d.rkObjList[1][2].chkListAns[2].Data);
+                }
+            }
+            Assert.Equal(-1, d.rkObjList[1][2].chkListAns[1].jni);
+            Assert.Equal(0, d.rkObjList[1][2].chkListAns[2].jni);
+            Assert.Equal("", d.rkObjList[1][2].chkListAns[2].Data);
+        }
+
+        [Fact]
         public void EngagementText_SavedWhenLeftAndEarlierVersionBackWithCtrlZ()
         {
             Audit audit = OpenAudit(out main, out dir);

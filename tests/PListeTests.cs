@@ -123,6 +123,7 @@ namespace PRILARIX.RK.Tests
 
             Assert.Contains("Prüfung zur Datenselektion öffnen", env.Messages);
             Assert.Empty(main.MdiChildren);
+            Assert.Equal(0, rkData.rkDaten.CurrentPP);
         }
 
         [Fact]

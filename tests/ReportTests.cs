@@ -257,6 +257,9 @@ namespace PRILARIX.RK.Tests
             Assert.Contains("\tR-1\tPrüfung R-1\t4\t", Clipboard.GetText());
             string user = AppConfig.AppCfg.AppUserList[AppConfig.AppCfg.CurrentUserNr].UserID;
             Assert.Contains("Rep=Obligo|0|", File.ReadAllText(Path.Combine(env.Master, "Benutzerdaten", user + ".rep"), Encoding.Default));
+            // Read again, the report keeps its level layout.
+            AppConfig.AppCfg.ReadREP();
+            Assert.NotNull(AppConfig.AppCfg.TRepList.First(r => r != null && r.Name == "Obligo").Config);
         }
 
         [Fact]
