@@ -87,7 +87,7 @@ namespace PRILARIX.RK
             return s == null ? "" : (RunContext.IsRTF(s) ? RunContext.rtf2text(s) : s).Replace("\r", "");
         }
 
-        // Übernimmt die Eingaben wie die Checkliste (Audit.11.cs) und speichert nur bei einer Änderung
+        // Übernimmt die Eingaben wie die Checkliste (Audit.LayoutAndChecklistEdit.cs) und speichert nur bei einer Änderung
         private void SaveItem()
         {
             if (ReadOnlyMode) return;

@@ -5,7 +5,7 @@ namespace PRILARIX.RK
     using System.Windows.Forms;
     using Data;
 
-    // Datenspalten eines Objekts anzeigen und wie in der Datenansicht (Audit.11.cs) bearbeiten
+    // Datenspalten eines Objekts anzeigen und wie in der Datenansicht (Audit.LayoutAndChecklistEdit.cs) bearbeiten
     public partial class ObjectDetails : Form
     {
         public int ObjType;

@@ -285,7 +285,7 @@ namespace PRILARIX.RK.Data
         {
             get
             {
-                // Returns the instance that _rkdata (rkData.12.cs) holds.
+                // Returns the instance that _rkdata (rkData.FilesAndObjects.cs) holds.
                 return _rkdata;
             }
         }
