@@ -174,7 +174,7 @@ namespace PRILARIX.RK.Data
         public void GenERepComponentList()
         {
             var l = new List<EngagementReportComponent>();
-            string[] bt = (ppList[CurrentPP].SettingsList[5] ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] bt = (ppList[CurrentPP].SettingsList[DEF.PSET_CHKTXT] ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < bt.Length; i++) l.Add(new EngagementReportComponent("BTEXT#" + i, "Text: " + bt[i].Split('|')[0]));
             for (int i = 1; i <= ChkTopicAnz; i++) l.Add(new EngagementReportComponent("CHK#" + i, "Checkliste: " + ChkTopicList[i]));
             for (int i = 1; i <= IRBAnz; i++) l.Add(new EngagementReportComponent("IRB#" + IRBList[i].Phrase, "Baustein: " + IRBList[i].Desc));
