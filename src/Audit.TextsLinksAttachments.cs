@@ -46,7 +46,7 @@ namespace PRILARIX.RK
         /// </summary>
         public void ChangedBText()
         {
-            int weNr = DispObjNr[1];
+            int weNr = DispObjNr[OBJ.WE];
             if (weNr == 0 || !Equals(textControl1.Tag, weNr) || BTextSelTopicNr >= BTextTopicList.Length) return;
             string s; textControl1.Save(out s, StringStreamType.RichTextFormat);
             if (rkData.rkDaten.rkWEList[weNr].BText[BTextSelTopicNr] != s)
@@ -127,7 +127,7 @@ namespace PRILARIX.RK
         {
             dataGridViewL.Rows.Clear();
             bool all = rkData.rkDaten.LinksDisplayMode;
-            for (int w = all ? 0 : DispObjNr[1]; w <= (all ? rkData.rkDaten.rkObjAnz[OBJ.WE] : DispObjNr[1]); w++)
+            for (int w = all ? 0 : DispObjNr[OBJ.WE]; w <= (all ? rkData.rkDaten.rkObjAnz[OBJ.WE] : DispObjNr[OBJ.WE]); w++)
             {
                 string dir = WEDir(DEF.LINKSDIR, w);
                 if (!Directory.Exists(dir)) continue;
