@@ -50,9 +50,9 @@ namespace PRILARIX.RK
         private void AddHit(PrüfProjekt pp, SuchInformationen si, int t, int o, string fund, string text)
         {
             // The engagement of an object comes from the ENr list; type 1 objects are engagements.
-            int w = (t == 1) ? o : ((si.ObjENr[t] != null && o < si.ObjENr[t].Length) ? si.ObjENr[t][o] : 0);
-            bool we = w > 0 && si.ObjID[1] != null && w < si.ObjID[1].Length;
-            dataGridViewErg.Rows.Add(pp.Nr + " - " + pp.Name, we ? si.ObjID[1][w] : "", (we && si.ObjName[1] != null && w < si.ObjName[1].Length) ? si.ObjName[1][w] : "", fund, text);
+            int w = (t == OBJ.WE) ? o : ((si.ObjENr[t] != null && o < si.ObjENr[t].Length) ? si.ObjENr[t][o] : 0);
+            bool we = w > 0 && si.ObjID[OBJ.WE] != null && w < si.ObjID[OBJ.WE].Length;
+            dataGridViewErg.Rows.Add(pp.Nr + " - " + pp.Name, we ? si.ObjID[OBJ.WE][w] : "", (we && si.ObjName[OBJ.WE] != null && w < si.ObjName[OBJ.WE].Length) ? si.ObjName[OBJ.WE][w] : "", fund, text);
         }
 
         private void buttonSuchen_Click(object sender, EventArgs e)
@@ -86,7 +86,7 @@ namespace PRILARIX.RK
                 ppAnz++;
                 if (!String.IsNullOrEmpty(si.ErrText)) hinweis += "\r\n" + pp.Nr + ": " + si.ErrText;
 
-                for (int t = 1; t < 6; t++)
+                for (int t = 1; t < OBJ.OBJTYPEANZ; t++)
                     for (int o = 1; si.ObjID[t] != null && o < si.ObjID[t].Length; o++)
                     {
                         if (Match(si.ObjID[t][o])) AddHit(pp, si, t, o, OBJ.ShortName[t] + " (ID)", si.ObjID[t][o]);
@@ -107,14 +107,14 @@ namespace PRILARIX.RK
                 }
 
                 // Findings and report texts: one hit list ("Titel|Ausschnitt" lines) per engagement.
-                if (checkBoxFest.Checked && si.ObjID[1] != null)
+                if (checkBoxFest.Checked && si.ObjID[OBJ.WE] != null)
                 {
                     string[] fest = rkData.rkDaten.SearchChkData(p, SuchBegriff, checkBoxRegEx.Checked);
                     for (int w = 1; fest != null && w < fest.Length; w++)
                         foreach (string l in fest[w].Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             int q = l.IndexOf('|');
-                            AddHit(pp, si, 1, w, l.Substring(0, q), l.Substring(q + 1));
+                            AddHit(pp, si, OBJ.WE, w, l.Substring(0, q), l.Substring(q + 1));
                         }
                 }
             }
