@@ -89,8 +89,8 @@ namespace PRILARIX.RK
                 int s = RunContext.String2Int(comboBoxStatus.Text.Split(' ')[0]);
                 // Moving into "in Arbeit" or "freigegeben" stamps the start or finish date, as in
                 // the audit list.
-                if (s >= 40 && pp.Status < 40) pp.StartAudit = DateTime.Now;
-                if (s >= 60 && pp.Status < 60) pp.FinishedDate = DateTime.Now;
+                if (s >= DEF.PPSTATUSAUD && pp.Status < DEF.PPSTATUSAUD) pp.StartAudit = DateTime.Now;
+                if (s >= DEF.PPSTATUSEND && pp.Status < DEF.PPSTATUSEND) pp.FinishedDate = DateTime.Now;
                 Chg("Status", pp.Status.ToString() + " - " + AppConfig.AppCfg.PPStatusName[pp.Status], comboBoxStatus.Text);
                 pp.Status = s;
             }
