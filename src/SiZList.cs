@@ -27,18 +27,18 @@ namespace PRILARIX.RK
         {
             rkData d = rkData.rkDaten;
             rkWE we = d.rkWEList[weNr];
-            labelHeader.Text = "Sicherheitenzuordnungen: " + d.rkObjList[1][weNr].Name + " - " + d.rkObjList[1][weNr].DisplayName
-                + (ObjNrKto != 0 ? ", " + OBJ.Name[4] + " " + d.rkObjList[4][ObjNrKto].Name : "")
-                + (ObjNrSi != 0 ? ", " + OBJ.Name[5] + " " + d.rkObjList[5][ObjNrSi].Name : "");
-            CKTO.HeaderText = OBJ.Name[4];
-            CSI.HeaderText = OBJ.Name[5];
-            CTYP.HeaderText = OBJ.NamePL[5] + "typ";
+            labelHeader.Text = "Sicherheitenzuordnungen: " + d.rkObjList[OBJ.WE][weNr].Name + " - " + d.rkObjList[OBJ.WE][weNr].DisplayName
+                + (ObjNrKto != 0 ? ", " + OBJ.Name[OBJ.KTO] + " " + d.rkObjList[OBJ.KTO][ObjNrKto].Name : "")
+                + (ObjNrSi != 0 ? ", " + OBJ.Name[OBJ.SI] + " " + d.rkObjList[OBJ.SI][ObjNrSi].Name : "");
+            CKTO.HeaderText = OBJ.Name[OBJ.KTO];
+            CSI.HeaderText = OBJ.Name[OBJ.SI];
+            CTYP.HeaderText = OBJ.NamePL[OBJ.SI] + "typ";
             CBEW.DefaultCellStyle.Format = CIA.DefaultCellStyle.Format = ValueType == ColDType.N ? "N0" : "N2";
             for (int i = 1; i <= we.SiZuordAnz; i++)
             {
                 Sicherheitenzuordnung z = we.SiZuordList[i];
                 if ((ObjNrKto != 0 && z.ObjNrKto != ObjNrKto) || (ObjNrSi != 0 && z.ObjNrSi != ObjNrSi)) continue;
-                int r = dataGridView1.Rows.Add(d.rkObjList[4][z.ObjNrKto].Name, d.rkObjList[5][z.ObjNrSi].Name, stList[z.SiTypeNr], z.ValueBew, z.ValueIA);
+                int r = dataGridView1.Rows.Add(d.rkObjList[OBJ.KTO][z.ObjNrKto].Name, d.rkObjList[OBJ.SI][z.ObjNrSi].Name, stList[z.SiTypeNr], z.ValueBew, z.ValueIA);
                 dataGridView1.Rows[r].Tag = z;
             }
             CBEW.ReadOnly = CIA.ReadOnly = !AllowEdit;
