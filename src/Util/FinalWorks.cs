@@ -23,13 +23,13 @@ namespace PRILARIX.RK.Util
             rkData d = rkData.rkDaten;
             DataGridView dgv = dataGridViewWE;
             dgv.Rows.Clear();
-            for (int i = 1; i <= d.rkObjAnz[1]; i++)
+            for (int i = 1; i <= d.rkObjAnz[OBJ.WE]; i++)
             {
                 if (d.rkWEList[i].Closed || d.rkWEList[i].Deleted) continue;
                 int r = dgv.Rows.Add(1);
                 dgv.Rows[r].Tag = i;
-                dgv.Rows[r].Cells["CID"].Value = d.rkObjList[1][i].Name;
-                dgv.Rows[r].Cells["CNAME"].Value = d.rkObjList[1][i].DisplayName;
+                dgv.Rows[r].Cells["CID"].Value = d.rkObjList[OBJ.WE][i].Name;
+                dgv.Rows[r].Cells["CNAME"].Value = d.rkObjList[OBJ.WE][i].DisplayName;
                 int pid = AppConfig.AppCfg.GetUserByID(d.rkWEList[i].Zuordnung);
                 dgv.Rows[r].Cells["CAUDITOR"].Value = pid == 0 ? "" : AppConfig.AppCfg.AppUserList[pid].Name;
             }
