@@ -25,7 +25,7 @@ namespace PRILARIX.RK
 
         private void DataHistory_Load(object sender, EventArgs e)
         {
-            Text = "Verlauf '" + ValName + "' - " + (weNr > 0 ? OBJ.ShortName[1] + " " + rkData.rkDaten.rkObjList[1][weNr].DisplayName : "Gesamtprüfung");
+            Text = "Verlauf '" + ValName + "' - " + (weNr > 0 ? OBJ.ShortName[OBJ.WE] + " " + rkData.rkDaten.rkObjList[OBJ.WE][weNr].DisplayName : "Gesamtprüfung");
             labelHeader.Text = EntryText;
             listBoxVersions.Items.Clear();
             for (int i = EntryList.Length - 1; i >= 0; i--)
