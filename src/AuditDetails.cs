@@ -29,8 +29,8 @@ namespace PRILARIX.RK
             for (int t = 1; t <= rkData.rkDaten.ChkTopicAnz; t++)
                 toolStripTopics.Items.Add(new ToolStripButton(t + " " + rkData.rkDaten.ChkTopicList[t], null, tsbTopic_Click) { Tag = t });
             // Auswahllisten wie in der Checkliste: Eintrag 0 steht für "keine" bzw. "nicht erforderlich"
-            FillCombo(comboBoxLevel, "(keine);" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].SettingsList[3]);
-            FillCombo(comboBoxTarget, "(nicht erforderlich);" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].SettingsList[4]);
+            FillCombo(comboBoxLevel, "(keine);" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].SettingsList[DEF.PSET_CHKLEVEL]);
+            FillCombo(comboBoxTarget, "(nicht erforderlich);" + rkData.rkDaten.ppList[rkData.rkDaten.CurrentPP].SettingsList[DEF.PSET_CHKTARGET]);
             labelLevel.Text = DEF.ColNameKlassifizierung + ":";
             labelTarget.Text = DEF.ColNameUmsetzung + ":";
             buttonChkChg.Visible = AppConfig.AppCfg.CheckPerm("CHKCHG");
@@ -53,7 +53,7 @@ namespace PRILARIX.RK
             for (int i = 1; i <= rkData.rkDaten.ChkItemAnz; i++)
                 if (rkData.rkDaten.ChkItemList[i].TopicNr == topic && rkData.rkDaten.ChkItemList[i].ObjType == FocusObjType && !rkData.rkDaten.ChkRefState(i, FocusObjType, FocusObjNr))
                     TopicItems.Add(i);
-            foreach (ToolStripItem b in toolStripTopics.Items) ((ToolStripButton)b).Checked = (int)b.Tag == topic;
+            foreach (ToolStripButton b in toolStripTopics.Items) b.Checked = (int)b.Tag == topic;
         }
 
         private void DisplayItem()
