@@ -59,7 +59,7 @@ namespace PRILARIX.RK
                     {
                         case "BTEXT":
                             int n = RunContext.String2Int(arg);
-                            string[] bt = (d.ppList[d.CurrentPP].SettingsList[5] ?? "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] bt = (d.ppList[d.CurrentPP].SettingsList[DEF.PSET_CHKTXT] ?? "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                             string[] btext = d.rkWEList[weNr].BText;
                             AddBlock(0, bt[n].Split('|')[0]);
                             AddPara(btext != null && n < btext.Length ? Plain(btext[n]) : "");
