@@ -1229,6 +1229,14 @@ nach '" + destSubDir + @"'", @"Fehler", MessageBoxButtons.OK, MessageBoxIcon.Err
                                 }
                             }
                         }
+                        // The picked design is printed for the marked engagements, with the
+                        // output settings the design dialog would show.
+                        PRILARIX.RK.Verwaltung.ERepDesign f = new PRILARIX.RK.Verwaltung.ERepDesign();
+                        f.weRequestERep = repWEs;
+                        f.ERepDesign_Load(f, EventArgs.Empty);
+                        f.FillERepDesign();
+                        f.comboBox1.SelectedItem = help[3];
+                        f.CreateERep();
                     }
                     else
                         StartERepDesign();

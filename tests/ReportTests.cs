@@ -336,6 +336,10 @@ namespace PRILARIX.RK.Tests
             string pdf = File.ReadAllText(file, Encoding.GetEncoding(28591));
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("(WE-Nummer: 2000) '", pdf);
+            // The design picked from the tree's context menu is printed without the dialog.
+            File.Delete(file);
+            au.ExecuteContextMenu("Engagementreport", "EREPDESIGN#1#2#Kurzbericht.lst#WE#2");
+            Assert.StartsWith("%PDF", File.ReadAllText(file, Encoding.GetEncoding(28591)));
         }
 
         [Fact]

@@ -357,7 +357,7 @@ namespace PRILARIX.RK.Verwaltung
         private System.Windows.Forms.Button buttonGen;
         private System.Windows.Forms.Button buttonDel;
         private System.Windows.Forms.Button buttonDesign;
-        private System.Windows.Forms.ComboBox comboBox1;
+        internal System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button buttonAbbruch;

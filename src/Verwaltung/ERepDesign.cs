@@ -66,7 +66,7 @@ namespace PRILARIX.RK.Verwaltung
             Close();
         }
 
-        private void ERepDesign_Load(object sender, EventArgs e)
+        internal void ERepDesign_Load(object sender, EventArgs e)
         {
 			// The designer button and the delete condition both use this permission.
 			AllowDesignEdit = AppConfig.AppCfg.CheckPerm("REPDESIGNEDIT");
