@@ -69,6 +69,33 @@ namespace PRILARIX.RK.Tests
             Assert.Equal("Spalte nicht gefunden", d.CheckSumColumnList[1].ErrMsg);
         }
 
+        [Fact]
+        public void SetRollUp_ListsEachDistinctValueOnce_AtImportAndRecalculation()
+        {
+            Cfg("INFO=Test", "KEYWE=WE_ID", "KEYKNE=KNE_ID", "DCOL=WE_ID|T|WE", "DCOL=KNE_ID|T|KNE", "DCOL=ART|T|KNE", "SCOL=ARTEN|SET:KNE.ART|WE");
+            rkData d = ReadConfig(dir);
+            d.rkObjAnz = new int[6];
+            d.rkObjAnz[1] = 1;
+            d.rkObjAnz[2] = 3;
+            d.rkObjList = new rkObj[6][];
+            d.rkObjList[1] = new rkObj[] { null, new rkObj("W1", 1) };
+            d.rkObjList[2] = new rkObj[4];
+            string[] arten = { "", "Bauträger", "Bau", "bau" };
+            int art = d.GetObjColByCfgCol(d.GetCfgColByName("ART", 2));
+            for (int k = 1; k <= 3; k++)
+            {
+                d.rkObjList[2][k] = new rkObj("N" + k, 2) { pAnz = 1, pList = new[] { 1 } };
+                d.rkObjList[2][k].Data[art] = arten[k];
+            }
+            int arten1 = d.CfgDataCols[d.CfgDataColAnz].ObjDataColNr;
+
+            d.Saldierung();
+            Assert.Equal("Bauträger,Bau", d.rkObjList[1][1].Data[arten1]);
+            d.rkObjList[1][1].Data[arten1] = "";
+            d.ReCalcSCols();
+            Assert.Equal("Bauträger,Bau", d.rkObjList[1][1].Data[arten1]);
+        }
+
         [Theory]
         [InlineData("DCOLL", "Obligo|W|WE")]     // unknown key
         [InlineData("DCOL", "Obligo|X|WE")]      // unknown type code, would become text

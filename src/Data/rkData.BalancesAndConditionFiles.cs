@@ -137,10 +137,9 @@ namespace PRILARIX.RK.Data
                                             StrResults[oNr] = StrResults[oNr] == "" ? currVal : StrResults[oNr] + "," + currVal;
                                             break;
                                         case SaldoCalcType.SET:
-                                            // SET tests by substring, ignoring case, so a value
-                                            // contained in one already listed is skipped, e.g.
-                                            // "AB" then "A" keeps only "AB".
-                                            if (StrResults[oNr].IndexOf(currVal, StringComparison.OrdinalIgnoreCase) == -1)
+                                            // SET lists each distinct non-empty value once,
+                                            // ignoring case.
+                                            if (currVal != "" && ("," + StrResults[oNr] + ",").IndexOf("," + currVal + ",", StringComparison.OrdinalIgnoreCase) == -1)
                                                 StrResults[oNr] = StrResults[oNr] == "" ? currVal : StrResults[oNr] + "," + currVal;
                                             break;
                                         case SaldoCalcType.SUMP:

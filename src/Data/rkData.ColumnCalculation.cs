@@ -414,9 +414,7 @@ namespace PRILARIX.RK.Data
 								Sets = (Sets == "") ? cVal1 : Sets + "," + cVal1;
 								break;
 							case SaldoCalcType.SET:
-								// The duplicate test is a substring search, so "12" is not added
-								// once "123" is already in the set.
-								if (Sets.IndexOf(cVal1 ?? "", StringComparison.OrdinalIgnoreCase) == -1)
+								if (!string.IsNullOrEmpty(cVal1) && ("," + Sets + ",").IndexOf("," + cVal1 + ",", StringComparison.OrdinalIgnoreCase) == -1)
 									Sets = (Sets == "") ? cVal1 : Sets + "," + cVal1;
 								break;
 							case SaldoCalcType.SUMP:
@@ -611,7 +609,7 @@ namespace PRILARIX.RK.Data
 								Sets[crsrObjNr] = (Sets[crsrObjNr] == "") ? cVal1 : Sets[crsrObjNr] + "," + cVal1;
 								break;
 							case SaldoCalcType.SET:
-								if (Sets[crsrObjNr].IndexOf(cVal1, StringComparison.OrdinalIgnoreCase) == -1)
+								if (cVal1 != "" && ("," + Sets[crsrObjNr] + ",").IndexOf("," + cVal1 + ",", StringComparison.OrdinalIgnoreCase) == -1)
 									Sets[crsrObjNr] = (Sets[crsrObjNr] == "") ? cVal1 : Sets[crsrObjNr] + "," + cVal1;
 								break;
 							case SaldoCalcType.SUMP:
