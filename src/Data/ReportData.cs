@@ -91,7 +91,7 @@ namespace PRILARIX.RK.Data
                     if (dgv.Columns[j].Name == ColCodes[i]) ColIndex[i] = j;
                 TableColName[i] = ColIndex[i] == -1 ? "" : dgv.Columns[ColIndex[i]].HeaderText;
                 TableColWidth[i] = ColIndex[i] == -1 ? 0 : dgv.Columns[ColIndex[i]].Width;
-                wSum += dgv.Columns[ColIndex[i]].Width;
+                wSum += TableColWidth[i];
             }
 
             AllColAnz = dgv.Columns.Count;
@@ -132,7 +132,7 @@ namespace PRILARIX.RK.Data
             for (int i = 0; i < ColAnz; i++)
             {
                 TableColType[i] = ColDType.T;
-                if (dgv.Columns[ColIndex[i]].ValueType != null)
+                if (ColIndex[i] != -1 && dgv.Columns[ColIndex[i]].ValueType != null)
                 {
                     if (dgv.Columns[ColIndex[i]].ValueType == typeof(int)) TableColType[i] = ColDType.N;
                     if (dgv.Columns[ColIndex[i]].ValueType == typeof(decimal))
