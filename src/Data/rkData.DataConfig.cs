@@ -219,10 +219,7 @@ namespace PRILARIX.RK.Data {
                 CfgDataCols[iy].ObjType = (int)ObjType.Wesentlichkeit;
                 CfgDataCols[iy].DisplayName = "Vormerkung (Autor)";
                 CfgDataCols[iy].Token = "WE_VMUSER";
-                // Here and in the Text column below, the number is stored in
-                // CfgVormerkungDateColNr, the same field used for the date column. After this
-                // block it holds the number of the last Vormerkung column.
-                CfgVormerkungDateColNr = iy;
+                CfgVormerkungUserColNr = iy;
 
                 // Wesentlichkeit - Vormerkung Text
                 iy++;
@@ -233,7 +230,7 @@ namespace PRILARIX.RK.Data {
                 CfgDataCols[iy].ObjType = (int)ObjType.Wesentlichkeit;
                 CfgDataCols[iy].DisplayName = "Vormerkung (Grund/Kommentar)";
                 CfgDataCols[iy].Token = "WE_VMDESC";
-                CfgVormerkungDateColNr = iy;
+                CfgVormerkungDescColNr = iy;
             }
 
             // Objektkeys (Dimensionierung)
